@@ -107,6 +107,7 @@ namespace Renlaza.DBSynchronization.Service
         }
         protected override void OnStart(string[] args)
         {
+            this.ConfigureListeners();
             this.Start();
         }
         /// <summary>

@@ -12,16 +12,17 @@ namespace Renlaza.DBSynchronization.Service
         public RenlazaTraceListener(string name, OverflowAction action, int days, long maxSize)
         {
             _name = name;
-            // CreateLog returns whether the source already existed, so size, overflow policy and
-            // Source are applied only on the run that creates the log; later runs keep whatever
-            // settings the log already has.
+            // CreateLog returns whether the source already existed, so size and overflow policy
+            // are applied only on the run that creates the log; later runs keep whatever settings
+            // the log already has. Source is set on every run, since entries can't be written
+            // without it.
             bool verify = CreateLog();
             _log = new EventLog(_name);
+            _log.Source = _name;
             if(!verify)
             {
                 _log.MaximumKilobytes = maxSize;
                 _log.ModifyOverflowPolicy(action, days);
-                _log.Source = _name;
             }
 
         }

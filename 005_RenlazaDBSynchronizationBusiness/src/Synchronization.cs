@@ -116,6 +116,7 @@ namespace Renlaza.DBSynchronization.Business.Rules
             _user = tenant.UserName;
             _password = tenant.Password;
             _period = (int)tenant.Period; 
+            _order = tenant.Order;
             _modifyAD = tenant.ModifyAD; 
             _modifyDB = tenant.ModifyDB;
             _defaultUserPath = tenant.DefaultUserPath;			

@@ -200,11 +200,8 @@ namespace Renlaza.DBSynchronization.Data.Access
                 // Activamos el paging para soporte de resultados superiores a 1000 registros
                 results = ouSearcher.FindAll();
 
-                // The searcher and the entry are disposed before returning, and the result
-                // collection is handed to the caller.
-                ouSearcher.Dispose();
-
-                dirEntry.Dispose();
+                // The searcher and the entry stay open: the entries of the results are read through
+                // their connection, so they go with the result collection the caller disposes.
 
 
             }
@@ -404,7 +401,7 @@ namespace Renlaza.DBSynchronization.Data.Access
                     // The account is created as a normal account that needs no password: 0x0200 |
                     // 0x0020 = 0x0220 (544). ADS_UF_ACCOUNTDISABLE is not set, so the account
                     // starts enabled until the Active step below runs.
-                    newUser.Properties["userAccountControl"].Value = NORMAL_ACCOUNT | PWD_NOTREQD;
+                    newUser.Properties["userAccountControl"].Value = (NORMAL_ACCOUNT | PWD_NOTREQD).ToString();
 
                     newUser.CommitChanges();
 
@@ -1133,10 +1130,9 @@ namespace Renlaza.DBSynchronization.Data.Access
             int expo = exponent & 0x2;
             if (expo != ADS_UF_ACCOUNTDISABLE)
             {
-                int val = (int)user.Properties["userAccountControl"].Value;
                 // OR sets the disable bit and keeps every other flag. For example, 0x0200 (512)
-                // becomes 0x0202 (514).
-                user.Properties["userAccountControl"].Value = val | 0x002;
+                // becomes 0x0202 (514). The value is written as text, as the directory returns it.
+                user.Properties["userAccountControl"].Value = (exponent | 0x002).ToString();
                 user.CommitChanges();
             }
         }
@@ -1157,9 +1153,7 @@ namespace Renlaza.DBSynchronization.Data.Access
             // account.
             if (expo == ADS_UF_ACCOUNTDISABLE)
             {
-                int val = (int)user.Properties["userAccountControl"].Value;
-                // The direct (int) cast requires the stored value to be boxed as an Int32.
-                user.Properties["userAccountControl"].Value = val ^ 0x0002;
+                user.Properties["userAccountControl"].Value = (exponent ^ 0x0002).ToString();
                 user.CommitChanges();
             }
         }
@@ -1176,11 +1170,11 @@ namespace Renlaza.DBSynchronization.Data.Access
                 {
                     // In Active Directory a pwdLastSet of 0 forces a password change at the next
                     // logon. -1 sets it to the current time, which clears that requirement.
-                    user.Properties["pwdLastSet"].Value = 0;
+                    user.Properties["pwdLastSet"].Value = "0";
                 }
                 else if (MustChangePasswd == false)
                 {
-                    user.Properties["pwdLastSet"].Value = -1;
+                    user.Properties["pwdLastSet"].Value = "-1";
                 }
                 // The change is committed here on its own, separately from the attribute commits.
                 user.CommitChanges();
