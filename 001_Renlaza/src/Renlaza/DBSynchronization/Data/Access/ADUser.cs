@@ -397,6 +397,8 @@ namespace Renlaza.DBSynchronization.Data.Access
 
 
                     newUser = entries.Add("CN=" + dbUser.Name, "user");
+                    // Mono's Add does not write the class of the new entry; it is set here.
+                    newUser.Properties["objectClass"].Value = "user";
                     newUser.Properties["samaccountname"].Value = dbUser.UserName;
                     // The account is created as a normal account that needs no password: 0x0200 |
                     // 0x0020 = 0x0220 (544). ADS_UF_ACCOUNTDISABLE is not set, so the account

@@ -1,0 +1,68 @@
+using System;
+using System.DirectoryServices;
+using System.Linq;
+using System.Threading;
+using Renlaza.DBSynchronization.Business.Rules;
+using Renlaza.DBSynchronization.Data.Access;
+using Renlaza.DBSynchronization.Data.Objects;
+using Xunit;
+
+namespace Renlaza.Tests
+{
+    /// <summary>Sync runs of the sample project against the stand-in directory and MariaDB.</summary>
+    public class ServiceTests
+    {
+        internal static TenantConfigSection Sample()
+        {
+            return new Renlaza.DBSynchronization.Business.Rules.Project().GetAllProject().Items.First(t => t.Id == "Sample");
+        }
+
+        internal static void RunOnce(TenantConfigSection tenant)
+        {
+            Synchronization sync = new Synchronization(tenant);
+            ManualResetEvent done = new ManualResetEvent(false);
+            sync.OnTerminate += (name, date) => done.Set();
+            sync.Start(true);
+            Assert.True(done.WaitOne(TimeSpan.FromSeconds(90)));
+            sync.Stop();
+        }
+
+        private static DirectoryEntry FindInDirectory(string login)
+        {
+            DirectoryEntry root = new DirectoryEntry("LDAP://127.0.0.1:3890/ou=users,dc=renlaza,dc=local", "cn=admin,dc=renlaza,dc=local", "secret", AuthenticationTypes.None);
+            SearchResult found = new DirectorySearcher(root, "(sAMAccountName=" + login + ")").FindOne();
+            return found == null ? null : found.GetDirectoryEntry();
+        }
+
+        [Fact]
+        public void DirectoryUsersAreWrittenToTheDatabaseWithTheirBoss()
+        {
+            RunOnce(Sample());
+            DBUser db = new DBUser("Sample");
+            UserInfo boss = db.FindUser(new UserInfo { UserName = "anab", Guid = "anab" });
+            UserInfo juan = db.FindUser(new UserInfo { UserName = "juanp", Guid = "juanp" });
+            Assert.Equal("Ventas", juan.Department);
+            Assert.Equal("Bogota", juan.City);
+            Assert.Equal(boss.ID.ToString(), juan.InmediateBossId);
+            Assert.True(juan.Active);
+            Assert.False(db.FindUser(new UserInfo { UserName = "mariao", Guid = "mariao" }).Active);
+        }
+
+        [Fact]
+        public void DatabaseUserIsCreatedInTheDirectoryDisabledWhenInactive()
+        {
+            string login = "db" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            new DBUser("Sample").Update(new UserInfo { UserName = login, Guid = login, Name = "Db " + login, Email = login + "@renlaza.local", Title = "Tester", Active = false, CompanyLoad = "Default" });
+            TenantConfigSection tenant = Sample();
+            tenant.ModifyAD = true;
+            tenant.ModifyDB = false;
+            tenant.FilterDB = "(UPPER(UserName) = UPPER('" + login + "'))";
+            RunOnce(tenant);
+
+            DirectoryEntry created = FindInDirectory(login);
+            Assert.NotNull(created);
+            Assert.Equal(login + "@renlaza.local", created.Properties["mail"].Value);
+            Assert.Equal(0x2, Convert.ToInt32(created.Properties["userAccountControl"].Value) & 0x2);
+        }
+    }
+}
