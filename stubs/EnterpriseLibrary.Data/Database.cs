@@ -81,6 +81,9 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
         /// </summary>
         public IDataReader ExecuteReader(DbCommand command)
         {
+            // A reader the caller left open on this command is closed with its connection first.
+            if (command.Connection != null && command.Connection.State != ConnectionState.Closed)
+                command.Connection.Close();
             DbConnection connection = CreateConnection();
             connection.Open();
             try
