@@ -4,7 +4,9 @@
 set -euo pipefail
 here=$(cd "$(dirname "$0")" && pwd)
 data=${RENLAZA_LDAP_DIR:-/var/tmp/renlaza-ldap}
-if [ -f "$data/slapd.pid" ]; then kill "$(cat "$data/slapd.pid")" 2>/dev/null || true; sleep 1; fi
+# Any other slapd (the one the Debian package starts on 389, or an earlier run) is stopped first.
+service slapd stop >/dev/null 2>&1 || true
+pkill -x slapd 2>/dev/null && sleep 1 || true
 rm -rf "$data" && mkdir -p "$data"
 sed -e "s#SCHEMA_DIR#$here#" -e "s#DATA_DIR#$data#" "$here/slapd.conf" > "$data/slapd.conf"
 slapd -f "$data/slapd.conf" -h "ldap://127.0.0.1:3890/ ldap://127.0.0.1:389/"
