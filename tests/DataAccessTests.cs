@@ -20,6 +20,7 @@ namespace Renlaza.Tests
             Assert.Equal("sAMAccountName", sample.Mappings.Items.First(m => m.Type == RenlazaFieldType.Login).Value);
             Assert.Equal("1", sample.Projects.Items[0].Value);
             Assert.Contains("database=renlaza", project.GetConnectionString(sample.IdProjectDb).ConnectionString);
+            Assert.Contains(new DBUser("Sample").ListProfiles(), p => p.ProfileId == 2 && p.ProfileName == "Especialista");
         }
 
         [Fact]
