@@ -1,3 +1,4 @@
+using System.Linq;
 using Renlaza.DBSynchronization.Data.Access;
 using Renlaza.DBSynchronization.Data.Objects;
 using Xunit;
@@ -9,15 +10,11 @@ namespace Renlaza.Tests
         [Fact]
         public void DirectoryUsersAreReadThroughTheLdapHelper()
         {
-            TenantConfigSection tenant = ServiceTests.Sample();
-            tenant.AlternativeMethod = true;
-            tenant.Port = "3890";
-            tenant.Domain = "ou=users,dc=renlaza,dc=local";
-            tenant.ServerFilter.Clear();
-            tenant.ServerFilter.Add(new ConectionSerFilt("127.0.0.1", "(&amp;(objectClass=user))"));
+            TenantConfigSection tenant = new Renlaza.DBSynchronization.Business.Rules.Project().GetAllProject().Items.First(t => t.Id == "OpenLdap");
+            Assert.True(tenant.AlternativeMethod);
             ServiceTests.RunOnce(tenant);
 
-            DBUser db = new DBUser("Sample");
+            DBUser db = new DBUser("OpenLdap");
             UserInfo juan = db.FindUser(new UserInfo { UserName = "juanp", Guid = "juanp" });
             UserInfo boss = db.FindUser(new UserInfo { UserName = "anab", Guid = "anab" });
             Assert.Equal("ou=users,dc=renlaza,dc=local", juan.Domain);

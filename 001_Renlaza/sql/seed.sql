@@ -1,5 +1,6 @@
--- Sample data: catalogs of the tenant, help-desk vendors, and one sync project ("Sample") that
--- reads the stand-in directory on 127.0.0.1:3890 and writes this database. Stored unencrypted
+-- Sample data: catalogs of the tenant, help-desk vendors, and two sync projects on the stand-in
+-- directory on 127.0.0.1:3890: "Sample" syncs it with this database both ways, "OpenLdap" reads it
+-- into the database renlaza_openldap through the alternative LDAP method. Stored unencrypted
 -- (IS_ENCRYPT = 0); the configurator stores what it saves encrypted.
 INSERT IGNORE INTO PROFILES (CODPERFIL, NOMPERFIL) VALUES (1, 'Usuario final'), (2, 'Especialista');
 INSERT IGNORE INTO PROJECTS (FL_INT_ID, FL_STR_PROJECT_NAME) VALUES (1, 'Mesa de ayuda'), (2, 'Cambios');
@@ -8,7 +9,7 @@ INSERT IGNORE INTO ASDK_VENDOR (VENDOR_ID, COMPANY, STATE) VALUES (10, 'Renlaza'
 INSERT INTO AFW_ADSYNC_PROJECT (ID_PROJECT, NAME, DATABASE_NAME, DOMAIN, USER_NAME, PASSWORD, ORDER_SYNC, MODIFY_AD, MODIFY_DB,
   PERIOD, DEFAULT_PASSWORD, FILTERDB, PAGESIZE, AD_WRITE_PATH, `ENABLE`, PROFILE_ID, UIDLDAP, PORT, IS_DEFAULT,
   ALTERNATIVE_METHOD, `SSL`, COMPANY_LOAD_DESC, DEFAULT_COMPANY, IS_ENCRYPT)
-SELECT 1, 'Sample', 'Sample', 'dc=renlaza,dc=local', 'cn=admin,dc=renlaza,dc=local', 'secret', 1, 0, 1,
+SELECT 1, 'Sample', 'Sample', 'dc=renlaza,dc=local', 'cn=admin,dc=renlaza,dc=local', 'secret', 1, 1, 1,
   180000, 'Welcome1', '', 100, 'LDAP://127.0.0.1:3890/ou=users,dc=renlaza,dc=local', '1', 1, 'uid', '3890', 1,
   0, 0, 'Default', NULL, 0
 FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM AFW_ADSYNC_PROJECT WHERE ID_PROJECT = 1);
@@ -27,3 +28,22 @@ SELECT 1, M.ID_MAPPING, M.VALUE FROM (
   UNION ALL SELECT 10, 'title' UNION ALL SELECT 11, 'company' UNION ALL SELECT 15, 'l'
   UNION ALL SELECT 16, 'uid' UNION ALL SELECT 17, 'manager') M
 WHERE NOT EXISTS (SELECT 1 FROM AFW_ADSYNC_PROJECT_MAPPING WHERE ID_PROJECT = 1);
+
+INSERT INTO AFW_ADSYNC_PROJECT (ID_PROJECT, NAME, DATABASE_NAME, DOMAIN, USER_NAME, PASSWORD, ORDER_SYNC, MODIFY_AD, MODIFY_DB,
+  PERIOD, DEFAULT_PASSWORD, FILTERDB, PAGESIZE, AD_WRITE_PATH, `ENABLE`, PROFILE_ID, UIDLDAP, PORT, IS_DEFAULT,
+  ALTERNATIVE_METHOD, `SSL`, COMPANY_LOAD_DESC, DEFAULT_COMPANY, IS_ENCRYPT)
+SELECT 2, 'OpenLdap', 'OpenLdap', 'ou=users,dc=renlaza,dc=local', 'cn=admin,dc=renlaza,dc=local', 'secret', 1, 0, 1,
+  60000, 'Welcome1', '', 100, '', '1', 1, 'uid', '3890', 0,
+  1, 0, 'Default', NULL, 0
+FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM AFW_ADSYNC_PROJECT WHERE ID_PROJECT = 2);
+INSERT INTO AFW_ADSYNC_SERVER (ID_PROJECT, SERVER, FILTER)
+SELECT 2, '127.0.0.1', '(objectClass=user)'
+FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM AFW_ADSYNC_SERVER WHERE ID_PROJECT = 2);
+INSERT INTO AFW_ADSYNC_CONNECTION (ID_PROJECT, CONNECTION_STRING, PROVIDER_NAME, IS_ENCRYPT)
+SELECT 2, 'server=127.0.0.1; database=renlaza_openldap; user id=renlaza; password=renlaza', 'System.Data.SqlClient', 0
+FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM AFW_ADSYNC_CONNECTION WHERE ID_PROJECT = 2);
+INSERT INTO AFW_ADSYNC_PROJECT_ASDK (ID_PROJECT, ID_ASDK_PROJECT)
+SELECT 2, 1 FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM AFW_ADSYNC_PROJECT_ASDK WHERE ID_PROJECT = 2);
+INSERT INTO AFW_ADSYNC_PROJECT_MAPPING (ID_PROJECT, ID_MAPPING, VALUE)
+SELECT 2, ID_MAPPING, VALUE FROM AFW_ADSYNC_PROJECT_MAPPING
+WHERE ID_PROJECT = 1 AND NOT EXISTS (SELECT 1 FROM AFW_ADSYNC_PROJECT_MAPPING WHERE ID_PROJECT = 2);

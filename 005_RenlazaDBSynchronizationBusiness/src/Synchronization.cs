@@ -560,6 +560,7 @@ namespace Renlaza.DBSynchronization.Business.Rules
             {
                 //se le va a poner un nombre unico al mutex
                 Mutex mut = new Mutex(false, string.Format("SyncMutex{0}", item.connectionId));
+                bool owned = false;
                 try
                 {
                     // A zero timeout makes this check non-blocking. If another holder already owns
@@ -573,6 +574,7 @@ namespace Renlaza.DBSynchronization.Business.Rules
                     else
                     {
                         //se sincroniza el item actual                        
+                        owned = true;
                         SyncDirectory(item);
                     }
 
@@ -580,6 +582,7 @@ namespace Renlaza.DBSynchronization.Business.Rules
                 finally
                 {
                     //Siempre se libera el Mutex
+                    if (owned) mut.ReleaseMutex();
                     if (mut != null) mut.Dispose();
                 }
             }
