@@ -1,7 +1,8 @@
 -- Sample data: catalogs of the tenant, help-desk vendors, and two sync projects on the stand-in
 -- directory on 127.0.0.1:3890: "Sample" syncs it with this database both ways, "OpenLdap" reads it
 -- into the database renlaza_openldap through the alternative LDAP method. Stored unencrypted
--- (IS_ENCRYPT = 0); the configurator stores what it saves encrypted.
+-- (IS_ENCRYPT = 0); the configurator stores what it saves encrypted. DEFAULT_PASSWORD is always
+-- stored encrypted (here "Welcome1"), as the configurator writes and reads it.
 INSERT IGNORE INTO PROFILES (CODPERFIL, NOMPERFIL) VALUES (1, 'Usuario final'), (2, 'Especialista');
 INSERT IGNORE INTO PROJECTS (FL_INT_ID, FL_STR_PROJECT_NAME) VALUES (1, 'Mesa de ayuda'), (2, 'Cambios');
 INSERT IGNORE INTO ASDK_VENDOR (VENDOR_ID, COMPANY, STATE) VALUES (10, 'Renlaza', 1), (11, 'Acme', 1), (12, 'Old Corp', 0);
@@ -10,7 +11,7 @@ INSERT INTO AFW_ADSYNC_PROJECT (ID_PROJECT, NAME, DATABASE_NAME, DOMAIN, USER_NA
   PERIOD, DEFAULT_PASSWORD, FILTERDB, PAGESIZE, AD_WRITE_PATH, `ENABLE`, PROFILE_ID, UIDLDAP, PORT, IS_DEFAULT,
   ALTERNATIVE_METHOD, `SSL`, COMPANY_LOAD_DESC, DEFAULT_COMPANY, IS_ENCRYPT)
 SELECT 1, 'Sample', 'Sample', 'dc=renlaza,dc=local', 'cn=admin,dc=renlaza,dc=local', 'secret', 1, 1, 1,
-  180000, 'Welcome1', '', 100, 'LDAP://127.0.0.1:3890/ou=users,dc=renlaza,dc=local', '1', 1, 'uid', '3890', 1,
+  180000, '0N4T0ds24hOQ4nUfqG2kGmjtO1tlZpJv3n0YjROi/D4=', '', 100, 'LDAP://127.0.0.1:3890/ou=users,dc=renlaza,dc=local', '1', 1, 'uid', '3890', 1,
   0, 0, 'Default', NULL, 0
 FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM AFW_ADSYNC_PROJECT WHERE ID_PROJECT = 1);
 INSERT INTO AFW_ADSYNC_SERVER (ID_PROJECT, SERVER, FILTER)
@@ -33,7 +34,7 @@ INSERT INTO AFW_ADSYNC_PROJECT (ID_PROJECT, NAME, DATABASE_NAME, DOMAIN, USER_NA
   PERIOD, DEFAULT_PASSWORD, FILTERDB, PAGESIZE, AD_WRITE_PATH, `ENABLE`, PROFILE_ID, UIDLDAP, PORT, IS_DEFAULT,
   ALTERNATIVE_METHOD, `SSL`, COMPANY_LOAD_DESC, DEFAULT_COMPANY, IS_ENCRYPT)
 SELECT 2, 'OpenLdap', 'OpenLdap', 'ou=users,dc=renlaza,dc=local', 'cn=admin,dc=renlaza,dc=local', 'secret', 1, 0, 1,
-  60000, 'Welcome1', '', 100, '', '1', 1, 'uid', '3890', 0,
+  180000, '0N4T0ds24hOQ4nUfqG2kGmjtO1tlZpJv3n0YjROi/D4=', '', 100, '', '1', 1, 'uid', '3890', 0,
   1, 0, 'Default', NULL, 0
 FROM DUAL WHERE NOT EXISTS (SELECT 1 FROM AFW_ADSYNC_PROJECT WHERE ID_PROJECT = 2);
 INSERT INTO AFW_ADSYNC_SERVER (ID_PROJECT, SERVER, FILTER)
