@@ -258,7 +258,8 @@ namespace Telerik.WinControls.UI
         public decimal Maximum { get { return inner.Maximum; } set { inner.Maximum = value; } }
         public decimal Minimum { get { return inner.Minimum; } set { inner.Minimum = value; } }
         public bool ShowBorder { get; set; }
-        public HorizontalAlignment TextAlignment { get { return inner.TextAlign; } set { inner.TextAlign = value; } }
+        // Kept, not applied: Mono's NumericUpDown clips a right-aligned value.
+        public HorizontalAlignment TextAlignment { get; set; }
     }
 
     public delegate void TabEventHandler(object sender, TabEventArgs args);
