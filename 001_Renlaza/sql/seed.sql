@@ -1,11 +1,7 @@
--- Sample data: catalogs of the tenant, help-desk vendors, and two sync projects on the stand-in
--- directory on 127.0.0.1:3890: "Sample" syncs it with this database both ways, "OpenLdap" reads it
+-- Sample data: two sync projects on the stand-in directory on 127.0.0.1:3890: "Sample" syncs it with this database both ways, "OpenLdap" reads it
 -- into the database renlaza_openldap through the alternative LDAP method. Stored unencrypted
 -- (IS_ENCRYPT = 0); the configurator stores what it saves encrypted. DEFAULT_PASSWORD is always
 -- stored encrypted (here "Welcome1"), as the configurator writes and reads it.
-INSERT IGNORE INTO PROFILES (CODPERFIL, NOMPERFIL) VALUES (1, 'Usuario final'), (2, 'Especialista');
-INSERT IGNORE INTO PROJECTS (FL_INT_ID, FL_STR_PROJECT_NAME) VALUES (1, 'Mesa de ayuda'), (2, 'Cambios');
-INSERT IGNORE INTO ASDK_VENDOR (VENDOR_ID, COMPANY, STATE) VALUES (10, 'Renlaza', 1), (11, 'Acme', 1), (12, 'Old Corp', 0);
 
 INSERT INTO AFW_ADSYNC_PROJECT (ID_PROJECT, NAME, DATABASE_NAME, DOMAIN, USER_NAME, PASSWORD, ORDER_SYNC, MODIFY_AD, MODIFY_DB,
   PERIOD, DEFAULT_PASSWORD, FILTERDB, PAGESIZE, AD_WRITE_PATH, `ENABLE`, PROFILE_ID, UIDLDAP, PORT, IS_DEFAULT,
