@@ -419,9 +419,10 @@ namespace Renlaza.DBSynchronization.Configurator
             {
                 int IdMappingType = -1;
 
-                // Mapping types are matched by name, trimmed and case-insensitive. Mappings with
-                // no matching catalog type are not stored.
-                var InfoMap = lstMappingsType.Find(z => z.Name.Trim().ToUpper() == ConfigProject.Mappings.Items[x].Type.ToString().Trim().ToUpper());
+                // Mapping types are matched by value: the catalog name, trimmed and
+                // case-insensitive, is read as a RenlazaFieldType, whose aliases share one value.
+                // Mappings with no matching catalog type are not stored.
+                var InfoMap = lstMappingsType.Find(z => Enum.TryParse(z.Name.Trim(), true, out RenlazaFieldType catalogType) && catalogType == ConfigProject.Mappings.Items[x].Type);
 
 
                 if (InfoMap != null)
