@@ -23,6 +23,9 @@ namespace Renlaza.DBSynchronization.Configurator
         public FrmConection()
         {
             InitializeComponent();
+            // Mono keeps a closed dialog's owner, and its finalizer then detaches it off the UI
+            // thread, which ends the process; it is detached here, on the UI thread.
+            FormClosed += (sender, e) => Owner = null;
             
             //Idioma
             lblServer.Text = WinTools.GetMessage(MessageType.Server);

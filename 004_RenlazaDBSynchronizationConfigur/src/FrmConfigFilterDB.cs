@@ -284,6 +284,9 @@ namespace Renlaza.DBSynchronization.Configurator
         public FrmConfigFilterDB()
         {
             InitializeComponent();
+            // Mono keeps a closed dialog's owner, and its finalizer then detaches it off the UI
+            // thread, which ends the process; it is detached here, on the UI thread.
+            FormClosed += (sender, e) => Owner = null;
         }
 
         private void FrmConfigFilterDB_Load(object sender, EventArgs e)

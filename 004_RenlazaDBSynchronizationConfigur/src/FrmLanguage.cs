@@ -12,6 +12,9 @@ namespace Renlaza.DBSynchronization.Configurator
     {
         public FrmLanguage()
         {
+            // Mono keeps a closed dialog's owner, and its finalizer then detaches it off the UI
+            // thread, which ends the process; it is detached here, on the UI thread.
+            FormClosed += (sender, e) => Owner = null;
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FrmLanguage));
             FlowLayoutPanel panel = new FlowLayoutPanel { Dock = DockStyle.Fill, Padding = new Padding(8) };
             panel.Controls.Add(LanguageButton(resources.GetString("cmdSpanish.Text"), Resources.es, "es"));

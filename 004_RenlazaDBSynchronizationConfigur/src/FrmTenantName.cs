@@ -11,6 +11,9 @@ namespace Renlaza.DBSynchronization.Configurator
 
         public FrmTenantName()
         {
+            // Mono keeps a closed dialog's owner, and its finalizer then detaches it off the UI
+            // thread, which ends the process; it is detached here, on the UI thread.
+            FormClosed += (sender, e) => Owner = null;
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FrmTenantName));
             Button cmdOk = new Button { Text = resources.GetString("cmdOk.Text"), DialogResult = DialogResult.OK, Location = new System.Drawing.Point(150, 60) };
             Button cmdCancel = new Button { Text = resources.GetString("cmdCancel.Text"), DialogResult = DialogResult.Cancel, Location = new System.Drawing.Point(235, 60) };
