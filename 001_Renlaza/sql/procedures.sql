@@ -134,7 +134,10 @@ BEGIN
       WHEN 'C' THEN INSERT INTO AFW_ADSYNC_CONNECTION (ID_PROJECT, CONNECTION_STRING, PROVIDER_NAME, IS_ENCRYPT)
           VALUES (io_id_project, i_connectstring, i_provider, i_is_encrypt);
       WHEN 'D' THEN INSERT INTO AFW_ADSYNC_PROJECT_ASDK (ID_PROJECT, ID_ASDK_PROJECT) VALUES (io_id_project, i_asdkproject);
-      WHEN 'E' THEN INSERT INTO AFW_ADSYNC_PROJECT_MAPPING (ID_PROJECT, ID_MAPPING, VALUE) VALUES (io_id_project, i_mapping_id, i_value_mapping);
+      WHEN 'E' THEN
+        -- A project keeps one value per mapping: saving it again replaces the value.
+        DELETE FROM AFW_ADSYNC_PROJECT_MAPPING WHERE ID_PROJECT = io_id_project AND ID_MAPPING = i_mapping_id;
+        INSERT INTO AFW_ADSYNC_PROJECT_MAPPING (ID_PROJECT, ID_MAPPING, VALUE) VALUES (io_id_project, i_mapping_id, i_value_mapping);
       WHEN 'F' THEN INSERT INTO AFW_ADSYNC_PROJECT_AUTH (ID_PROJECT, ID_AUTHENTICA) VALUES (io_id_project, i_authentiType);
     END CASE;
   ELSEIF i_operation = 'U' AND i_option = 'A' THEN
