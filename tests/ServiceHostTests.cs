@@ -1,6 +1,10 @@
+using System;
 using System.Collections;
+using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Threading;
 using Renlaza.DBSynchronization.Service;
 using Xunit;
 
@@ -18,6 +22,44 @@ namespace Renlaza.Tests
             typeof(ProjectInstaller).GetMethod("OnAfterUninstall", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(installer, new object[] { new Hashtable() });
             Assert.False(File.Exists(dateFile));
+        }
+
+        private static bool Within(TimeSpan time, Func<bool> condition)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!condition())
+            {
+                if (watch.Elapsed > time)
+                    return false;
+                Thread.Sleep(500);
+            }
+            return true;
+        }
+
+        [Fact]
+        public void ServiceRunsTheDefaultProjectRestartsItWithoutItsDateFileAndReloadsOnConfigChange()
+        {
+            string exe = new Uri(typeof(ProjectInstaller).Assembly.CodeBase).LocalPath;
+            string dateFile = Path.Combine(Path.GetDirectoryName(exe), "Sample.date");
+            string events = Path.Combine(Path.GetTempPath(), "renlaza-events-" + Guid.NewGuid().ToString("N"));
+            File.Delete(dateFile);
+            ProcessStartInfo start = new ProcessStartInfo("mono-service", "-d:/ -l:" + events + ".lock \"" + exe + "\"") { UseShellExecute = false };
+            start.EnvironmentVariables["MONO_EVENTLOG_TYPE"] = "local:" + events;
+            Process.Start(start).WaitForExit();
+            Func<string, bool> logged = text => Directory.Exists(events) && Directory.EnumerateFiles(events, "*.log", SearchOption.AllDirectories).Any(f => File.ReadAllText(f).Contains(text));
+            try
+            {
+                Assert.True(Within(TimeSpan.FromSeconds(60), () => File.Exists(dateFile)), "no date file after the first run");
+                File.Delete(dateFile);
+                Assert.True(Within(TimeSpan.FromSeconds(60), () => File.Exists(dateFile)), "no date file after the restart");
+                Assert.True(logged("RECARGANDO PROYECTO...Sample"));
+                File.SetLastWriteTime(exe + ".config", DateTime.Now);
+                Assert.True(Within(TimeSpan.FromSeconds(30), () => logged("DESCARGANDO PROYECTOS")), "no reload after the config changed");
+            }
+            finally
+            {
+                Process.Start("kill", File.ReadAllText(events + ".lock").Trim()).WaitForExit();
+            }
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.DirectoryServices;
 using System.Linq;
 using System.Threading;
@@ -32,6 +33,41 @@ namespace Renlaza.Tests
             DirectoryEntry root = new DirectoryEntry("LDAP://127.0.0.1:3890/ou=users,dc=renlaza,dc=local", "cn=admin,dc=renlaza,dc=local", "secret", AuthenticationTypes.None);
             SearchResult found = new DirectorySearcher(root, "(sAMAccountName=" + login + ")").FindOne();
             return found == null ? null : found.GetDirectoryEntry();
+        }
+
+        private static void AddToDirectory(string login)
+        {
+            string dn = "cn=" + login + ",ou=users,dc=renlaza,dc=local";
+            ProcessStartInfo start = new ProcessStartInfo("ldapadd", "-x -H ldap://127.0.0.1:3890 -D cn=admin,dc=renlaza,dc=local -w secret")
+            {
+                UseShellExecute = false,
+                RedirectStandardInput = true
+            };
+            using (Process ldapadd = Process.Start(start))
+            {
+                ldapadd.StandardInput.Write("dn: " + dn + "\nobjectClass: user\ncn: " + login + "\nuid: " + login + "\nsAMAccountName: " + login +
+                    "\nuserAccountControl: 512\nobjectCategory: user\ndistinguishedName: " + dn + "\n");
+                ldapadd.StandardInput.Close();
+                ldapadd.WaitForExit();
+                Assert.Equal(0, ldapadd.ExitCode);
+            }
+        }
+
+        [Fact]
+        public void OnlyDirectoryUsersTheServerFilterSelectsAreSynced()
+        {
+            string suffix = Guid.NewGuid().ToString("N").Substring(0, 8);
+            AddToDirectory("kept" + suffix);
+            AddToDirectory("skipped" + suffix);
+            TenantConfigSection tenant = Sample();
+            tenant.ModifyAD = false;
+            tenant.ServerFilter.Clear();
+            tenant.ServerFilter.Add(new ConectionSerFilt("LDAP://127.0.0.1:3890/ou=users,dc=renlaza,dc=local", "(&(objectClass=user)(sAMAccountName=kept" + suffix + "))"));
+            RunOnce(tenant);
+
+            DBUser db = new DBUser("Sample");
+            Assert.NotNull(db.FindUser(new UserInfo { UserName = "kept" + suffix, Guid = "kept" + suffix }));
+            Assert.Null(db.FindUser(new UserInfo { UserName = "skipped" + suffix, Guid = "skipped" + suffix }));
         }
 
         [Fact]
