@@ -1646,13 +1646,13 @@ namespace Renlaza.DBSynchronization.Configurator
                                         foreach (DataGridViewRow item in dataGridView1.Rows)
                                         {
                                             var NewParam = new QueryParams();
-                                            NewParam.Name = item.Cells[2].Value.ToString();
+                                            NewParam.Name = item.Cells[0].Value.ToString();
                                             NewParam.Source_Field = item.Cells[5].Value.ToString();
-                                            NewParam.Query_id = (int)item.Cells[7].Value;
-                                            NewParam.Presicion = (String)item.Cells[3].Value;
-                                            NewParam.Length = (int)item.Cells[4].Value;
-                                            NewParam.Type = (String)item.Cells[6].Value;
-                                            NewParam.Id = (int)item.Cells[0].Value;
+                                            NewParam.Query_id = (int)item.Cells[6].Value;
+                                            NewParam.Presicion = (String)item.Cells[8].Value;
+                                            NewParam.Length = (int)item.Cells[1].Value;
+                                            NewParam.Type = (String)item.Cells[2].Value;
+                                            NewParam.Id = (int)item.Cells[7].Value;
                                             lstQueryParams.Add(NewParam);
                                         }
                                     }
