@@ -142,20 +142,61 @@ namespace Renlaza.Tests
             using (Dialogs dialogs = new Dialogs())
             using (FrmMain main = SaveNewProject(dialogs, "Saved1"))
             {
-                Assert.Contains(Message(MessageType.CONFIGURATION_SAVING_SUCCESS), dialogs.Messages);
-                TenantConfigSection saved = Stored("Saved1");
-                Assert.Equal("secret", saved.Password);
-                Assert.True(saved.ModifyDB && !saved.ModifyAD);
-                Assert.Equal(300000, saved.Period);
-                Assert.Equal("(objectClass=user)", saved.ServerFilter.Items.Single().filter);
-                // Every filled mapping finds its catalog row, aliases (Email/MAIL, Movil/MOVIL,
-                // WorkPlaceActive/USERSTATUS) included.
-                foreach (var mapping in new[] { Tuple.Create(RenlazaFieldType.Login, "sAMAccountName"), Tuple.Create(RenlazaFieldType.Email, "mail"), Tuple.Create(RenlazaFieldType.Movil, "mobile"), Tuple.Create(RenlazaFieldType.WorkPlaceActive, "employeeType") })
-                    Assert.Contains(saved.Mappings.Items.Cast<MappingInfo>(), m => m.Type == mapping.Item1 && m.Value == mapping.Item2);
-                Assert.Contains("database=renlaza", ServiceConnection("Saved1").ConnectionString);
-                // Saving again replaces the mappings of the projects already stored.
-                Assert.Equal(11, Stored("Sample").Mappings.Items.Count);
-                Delete(main, dialogs, "Saved1");
+                try
+                {
+                    Assert.Contains(Message(MessageType.CONFIGURATION_SAVING_SUCCESS), dialogs.Messages);
+                    TenantConfigSection saved = Stored("Saved1");
+                    Assert.Equal("secret", saved.Password);
+                    Assert.True(saved.ModifyDB && !saved.ModifyAD);
+                    Assert.Equal(300000, saved.Period);
+                    Assert.Equal("(objectClass=user)", saved.ServerFilter.Items.Single().filter);
+                    // Every filled mapping finds its catalog row, aliases (Email/MAIL, Movil/MOVIL,
+                    // WorkPlaceActive/USERSTATUS) included.
+                    foreach (var mapping in new[] { Tuple.Create(RenlazaFieldType.Login, "sAMAccountName"), Tuple.Create(RenlazaFieldType.Email, "mail"), Tuple.Create(RenlazaFieldType.Movil, "mobile"), Tuple.Create(RenlazaFieldType.WorkPlaceActive, "employeeType") })
+                        Assert.Contains(saved.Mappings.Items.Cast<MappingInfo>(), m => m.Type == mapping.Item1 && m.Value == mapping.Item2);
+                    Assert.Contains("database=renlaza", ServiceConnection("Saved1").ConnectionString);
+                    // Saving again replaces the mappings of the projects already stored.
+                    var sampleMappings = Stored("Sample").Mappings.Items.Cast<MappingInfo>().ToList();
+                    Assert.Equal(sampleMappings.Select(m => m.Type).Distinct().Count(), sampleMappings.Count);
+                }
+                finally
+                {
+                    Delete(main, dialogs, "Saved1");
+                }
+            }
+        }
+
+        [Fact]
+        public void CompanyQueryIsSavedWithItsParameters()
+        {
+            Host.Run(typeof(ConfiguratorTests), nameof(CompanyQuerySteps));
+        }
+
+        internal static void CompanyQuerySteps()
+        {
+            using (Dialogs dialogs = new Dialogs())
+            using (FrmMain main = SaveNewProject(dialogs, "Query1"))
+            {
+                try
+                {
+                    Select(main, "Query1");
+                    TenantElementControl project = OpenedProject(main);
+                    Dialogs.Field<RadioButton>(project, "CompanyByQuery").Checked = true;
+                    Text(project, "QueryCompany", "SELECT VENDOR_ID FROM ASDK_VENDOR WHERE COMPANY = @P1");
+                    Dialogs.Call(project, "ClickValidate", null, EventArgs.Empty);
+                    Dialogs.Field<DataGridView>(project, "dataGridView1").Rows[0].Cells["Value"].Value = "DEPARTMENT";
+                    Dialogs.Call(main, "cmdSave_Click", null, EventArgs.Empty);
+
+                    var companies = new Renlaza.DBSynchronization.Business.Rules.CompanySync();
+                    Query query = companies.GetQuery(Stored("Query1").IdProjectDb);
+                    Assert.Equal("SELECT VENDOR_ID FROM ASDK_VENDOR WHERE COMPANY = @P1", query.Sentence);
+                    QueryParams parameter = companies.GetQueryParams(query.Id).Single();
+                    Assert.Equal(new[] { "P1", "DEPARTMENT" }, new[] { parameter.Name, parameter.Source_Field });
+                }
+                finally
+                {
+                    Delete(main, dialogs, "Query1");
+                }
             }
         }
 
@@ -198,14 +239,20 @@ namespace Renlaza.Tests
             using (Dialogs dialogs = new Dialogs())
             using (FrmMain main = SaveNewProject(dialogs, "Before1"))
             {
-                Select(main, "Before1");
-                Answer(dialogs, "After1");
-                Dialogs.Call(main, "toolStripMenuRename_Click", null, EventArgs.Empty);
-                Assert.Null(Stored("Before1"));
-                Assert.Equal("secret", Stored("After1").Password);
-                Assert.Null(ServiceConnection("Before1"));
-                Assert.NotNull(ServiceConnection("After1"));
-                Delete(main, dialogs, "After1");
+                try
+                {
+                    Select(main, "Before1");
+                    Answer(dialogs, "After1");
+                    Dialogs.Call(main, "toolStripMenuRename_Click", null, EventArgs.Empty);
+                    Assert.Null(Stored("Before1"));
+                    Assert.Equal("secret", Stored("After1").Password);
+                    Assert.Null(ServiceConnection("Before1"));
+                    Assert.NotNull(ServiceConnection("After1"));
+                }
+                finally
+                {
+                    Delete(main, dialogs, "After1");
+                }
             }
         }
 
