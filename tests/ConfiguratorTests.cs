@@ -184,7 +184,10 @@ namespace Renlaza.Tests
                     Dialogs.Field<RadioButton>(project, "CompanyByQuery").Checked = true;
                     Text(project, "QueryCompany", "SELECT VENDOR_ID FROM ASDK_VENDOR WHERE COMPANY = @P1");
                     Dialogs.Call(project, "ClickValidate", null, EventArgs.Empty);
-                    Dialogs.Field<DataGridView>(project, "dataGridView1").Rows[0].Cells["Value"].Value = "DEPARTMENT";
+                    // The user picks the field by the text shown; the edit ends as a click elsewhere ends it.
+                    DataGridView grid = Dialogs.Field<DataGridView>(project, "dataGridView1");
+                    grid.Rows[0].Cells["Value"].Value = Message(MessageType.Department);
+                    Dialogs.Call(grid, "OnCellEndEdit", new DataGridViewCellEventArgs(grid.Columns["Value"].Index, 0));
                     Dialogs.Call(main, "cmdSave_Click", null, EventArgs.Empty);
 
                     var companies = new Renlaza.DBSynchronization.Business.Rules.CompanySync();

@@ -1919,6 +1919,16 @@ namespace Renlaza.DBSynchronization.Configurator
 
             this.OnResetDateTenant += TenantElementControl_OnResetDateTenant;
             groupBox3.Visible = false;
+            // Mono's combo cells keep the text shown, not the value member: the key of the chosen
+            // user field is put back when the edit ends.
+            dataGridView1.CellEndEdit += (sender, e) =>
+            {
+                DataGridViewCell cell = dataGridView1[e.ColumnIndex, e.RowIndex];
+                if (cell is DataGridViewComboBoxCell && Value.DataSource is BindingSource)
+                    foreach (KeyValuePair<string, string> field in (BindingSource)Value.DataSource)
+                        if (Equals(cell.Value, field.Value))
+                            cell.Value = field.Key;
+            };
         }
        
 
