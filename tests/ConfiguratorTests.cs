@@ -374,6 +374,37 @@ namespace Renlaza.Tests
         }
 
         [Fact]
+        public void ConfiguratorOutlivesTheDialogsThatShowedAMessage()
+        {
+            Host.Run(typeof(ConfiguratorTests), nameof(DialogMessageSteps));
+        }
+
+        internal static void DialogMessageSteps()
+        {
+            using (Dialogs dialogs = new Dialogs())
+            using (FrmMain main = LoadedMain())
+            {
+                Select(main, "Sample");
+                TenantElementControl project = OpenedProject(main);
+                dialogs.OnDialog = form =>
+                {
+                    Dialogs.Call(form, form is FrmConection ? "radBtnAdicionar_Click" : "btnValidar_Click", null, EventArgs.Empty);
+                    form.Close();
+                };
+                // The closed dialogs and their message boxes are finalized while the program runs
+                // (the order of finalizers varies, so it is done a few times).
+                for (int i = 0; i < 10; i++)
+                {
+                    Dialogs.Call(project, "radbtnConection_Click_1", null, EventArgs.Empty);
+                    Dialogs.Call(project, "cmdConfigDB_Click", null, EventArgs.Empty);
+                    GC.Collect();
+                    GC.WaitForPendingFinalizers();
+                }
+                Assert.Equal(20, dialogs.Messages.Count);
+            }
+        }
+
+        [Fact]
         public void DatabaseFilterIsBuiltFromTheDatabaseValuesValidatedAndSaved()
         {
             using (Dialogs dialogs = new Dialogs())

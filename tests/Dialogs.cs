@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
 namespace Renlaza.Tests
@@ -14,7 +15,8 @@ namespace Renlaza.Tests
     {
         private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
         private readonly Timer timer = new Timer { Interval = 100 };
-        private readonly HashSet<Form> handled = new HashSet<Form>();
+        // Weak, so that a closed dialog can be collected while the test goes on.
+        private readonly ConditionalWeakTable<Form, object> handled = new ConditionalWeakTable<Form, object>();
 
         public List<string> Messages { get; } = new List<string>();
         public DialogResult Answer { get; set; } = DialogResult.OK;
@@ -32,8 +34,9 @@ namespace Renlaza.Tests
                         Messages.Add((string)text.GetValue(form));
                         form.DialogResult = Answer;
                     }
-                    else if (OnDialog != null && handled.Add(form))
+                    else if (OnDialog != null && !handled.TryGetValue(form, out _))
                     {
+                        handled.Add(form, null);
                         // Run from a timer of its own, so this one is free to answer the message
                         // boxes it opens.
                         Form dialog = form;

@@ -23,9 +23,15 @@ namespace Renlaza.DBSynchronization.Configurator
         public FrmConection()
         {
             InitializeComponent();
-            // Mono keeps a closed dialog's owner, and its finalizer then detaches it off the UI
-            // thread, which ends the process; it is detached here, on the UI thread.
-            FormClosed += (sender, e) => Owner = null;
+            // Mono keeps a closed dialog's owner, and the message boxes it showed keep it as theirs;
+            // their finalizers then detach them off the UI thread, which ends the process. They
+            // are detached here, on the UI thread.
+            FormClosed += (sender, e) =>
+            {
+                foreach (Form owned in OwnedForms)
+                    owned.Owner = null;
+                Owner = null;
+            };
             
             //Idioma
             lblServer.Text = WinTools.GetMessage(MessageType.Server);
