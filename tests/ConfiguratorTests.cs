@@ -155,6 +155,13 @@ namespace Renlaza.Tests
                     foreach (var mapping in new[] { Tuple.Create(RenlazaFieldType.Login, "sAMAccountName"), Tuple.Create(RenlazaFieldType.Email, "mail"), Tuple.Create(RenlazaFieldType.Movil, "mobile"), Tuple.Create(RenlazaFieldType.WorkPlaceActive, "employeeType") })
                         Assert.Contains(saved.Mappings.Items.Cast<MappingInfo>(), m => m.Type == mapping.Item1 && m.Value == mapping.Item2);
                     Assert.Contains("database=renlaza", ServiceConnection("Saved1").ConnectionString);
+                    // The connection string just saved is used at once: the lists load from the project's database.
+                    using (TenantElementControl reopened = new TenantElementControl())
+                    {
+                        reopened.Tenant = (ConfigElement)Dialogs.Field<ListView>(main, "lstProjects").Items.Cast<ListViewItem>().Single(i => i.Text == "Saved1").Tag;
+                        Assert.Equal(2, Dialogs.Field<CheckedListBox>(reopened, "chkProject").Items.Count);
+                        Assert.Equal(2, Dialogs.Field<ComboBox>(reopened, "cmbProfile").Items.Count);
+                    }
                     // Saving again replaces the mappings of the projects already stored.
                     var sampleMappings = Stored("Sample").Mappings.Items.Cast<MappingInfo>().ToList();
                     Assert.Equal(sampleMappings.Select(m => m.Type).Distinct().Count(), sampleMappings.Count);

@@ -156,7 +156,10 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
         /// <summary>The database of the named connection string; Oracle providers get an OracleDatabase.</summary>
         public static Database CreateDatabase(string name)
         {
-            ConnectionStringSettings settings = ConfigurationManager.ConnectionStrings[name];
+            // Read from the configuration file as it stands now: under Mono, RefreshSection does not
+            // make ConfigurationManager.ConnectionStrings see a string saved after the start.
+            ExeConfigurationFileMap map = new ExeConfigurationFileMap { ExeConfigFilename = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile };
+            ConnectionStringSettings settings = ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.None).ConnectionStrings.ConnectionStrings[name];
             if (settings == null)
                 throw new ConfigurationErrorsException("The connection string '" + name + "' does not exist.");
             if ((settings.ProviderName ?? "").IndexOf("Oracle", StringComparison.OrdinalIgnoreCase) >= 0)
