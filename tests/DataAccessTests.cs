@@ -43,5 +43,18 @@ namespace Renlaza.Tests
             Assert.Equal("Db Test Changed", db.FindUser(new UserInfo { UserName = name, Guid = "guid-" + name }).Name);
             Assert.Contains(db.ListUsers("(UPPER(nomdepto) = UPPER('ventas'))"), u => u.ID == id);
         }
+
+        [Fact]
+        public void AFailedQueryReachesTheCallerInsteadOfAnEmptyAnswer()
+        {
+            // The database can't be reached: that is neither "no such user" nor "no projects", nor
+            // a company query that ran.
+            Assert.ThrowsAny<System.Exception>(() => new DBUser("Unreachable").FindUser(new UserInfo { UserName = "anab", Guid = "anab" }));
+            Assert.ThrowsAny<System.Exception>(() => new Project("Unreachable").GetAllProject());
+            CompanySync companies = new CompanySync("Unreachable");
+            Assert.ThrowsAny<System.Exception>(() => companies.ExecuteQuery(1, new Query(), "", "", "", ""));
+            Assert.ThrowsAny<System.Exception>(() => companies.ExecuteParams(1));
+            Assert.ThrowsAny<System.Exception>(() => companies.DeleteQuery(1));
+        }
     }
 }

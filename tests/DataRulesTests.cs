@@ -24,6 +24,8 @@ namespace Renlaza.Tests
             Assert.Contains(util.ListFieldFilterInfo(FieldsTypesFilterDB.Dpto, BdEngineType.SQLServer), f => f.FieldDescription == "Compras");
             Assert.Contains(util.ListFieldFilterInfo(FieldsTypesFilterDB.Country, BdEngineType.SQLServer), f => f.FieldDescription == "Peru");
             Assert.Contains(util.ListFieldFilterInfo(FieldsTypesFilterDB.Username, BdEngineType.SQLServer), f => f.FieldDescription == "filter.user");
+            // The same list through the default database of the configuration.
+            Assert.Contains(new DBFieldsFilter().ListFieldFilterInfo(FieldsTypesFilterDB.Dpto, BdEngineType.SQLServer), f => f.FieldDescription == "Compras");
             Assert.True(util.validateFilter("(UPPER(nomdepto) = UPPER('Compras')) OR (UPPER(COUNTRY.description) = UPPER('Peru'))", BdEngineType.SQLServer));
             Assert.False(util.validateFilter("(UPPER(nomdepto) = = UPPER('Compras'))", BdEngineType.SQLServer));
         }

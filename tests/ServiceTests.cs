@@ -89,16 +89,22 @@ namespace Renlaza.Tests
         {
             string login = "db" + Guid.NewGuid().ToString("N").Substring(0, 8);
             new DBUser("Sample").Update(new UserInfo { UserName = login, Guid = login, Name = "Db " + login, Email = login + "@renlaza.local", Title = "Tester", Active = false, CompanyLoad = "Default" });
+            // An active user whose name holds a comma, as a surname-first name does.
+            new DBUser("Sample").Update(new UserInfo { UserName = login + "a", Guid = login + "a", Name = "Perez, " + login, Active = true, CompanyLoad = "Default" });
             TenantConfigSection tenant = Sample();
             tenant.ModifyAD = true;
             tenant.ModifyDB = false;
-            tenant.FilterDB = "(UPPER(UserName) = UPPER('" + login + "'))";
+            tenant.FilterDB = "(UPPER(UserName) IN (UPPER('" + login + "'), UPPER('" + login + "a')))";
             RunOnce(tenant);
 
             DirectoryEntry created = FindInDirectory(login);
             Assert.NotNull(created);
             Assert.Equal(login + "@renlaza.local", created.Properties["mail"].Value);
             Assert.Equal(0x2, Convert.ToInt32(created.Properties["userAccountControl"].Value) & 0x2);
+            // Enabled, and a password is required (no ADS_UF_PASSWD_NOTREQD).
+            DirectoryEntry active = FindInDirectory(login + "a");
+            Assert.Equal("Perez, " + login, active.Properties["cn"].Value);
+            Assert.Equal(0, Convert.ToInt32(active.Properties["userAccountControl"].Value) & 0x22);
         }
     }
 }

@@ -164,6 +164,9 @@ namespace Renlaza.DBSynchronization.Data.Access
             {
                 dirEntry = this.CreateDirectoryEntry(ServFilter[i].name, _authentication);
                 DirectorySearcher ouSearcher = new DirectorySearcher(dirEntry, ServFilter[i].filter);
+                // Paging, as in ConnectionDirectoryEntry, so results past the server's size limit
+                // are read too.
+                ouSearcher.PageSize = this._pageSize;
 
                 foreach (SearchResult se in ouSearcher.FindAll())
                 {
@@ -362,9 +365,9 @@ namespace Renlaza.DBSynchronization.Data.Access
         {
 
             int NORMAL_ACCOUNT = 0x0200;
-            // New accounts combine these flags. Existing accounts keep their flags except for the
-            // disable bit.
-            int PWD_NOTREQD = ADS_UF_PASSWD_NOTREQD;
+            // New accounts combine these flags: no ADS_UF_PASSWD_NOTREQD, so they need a password.
+            // Existing accounts keep their flags except for the disable bit.
+            int PWD_NOTREQD = 0;
 
             if (dbUser != null)
 
@@ -396,14 +399,13 @@ namespace Renlaza.DBSynchronization.Data.Access
                     DirectoryEntries entries = writePath.Children;
 
 
-                    newUser = entries.Add("CN=" + dbUser.Name, "user");
+                    newUser = entries.Add("CN=" + EscapeDnValue(dbUser.Name), "user");
                     // Mono's Add does not write the class of the new entry; it is set here.
                     newUser.Properties["objectClass"].Value = "user";
                     newUser.Properties["samaccountname"].Value = dbUser.UserName;
-                    // The account is created as a normal account that needs no password: 0x0200 |
-                    // 0x0020 = 0x0220 (544). ADS_UF_ACCOUNTDISABLE is not set, so the account
-                    // starts enabled until the Active step below runs.
-                    newUser.Properties["userAccountControl"].Value = (NORMAL_ACCOUNT | PWD_NOTREQD).ToString();
+                    // The account is created as a disabled normal account: 0x0200 | 0x0002 = 0x0202
+                    // (514). The Active step below enables it when the user is active.
+                    newUser.Properties["userAccountControl"].Value = (NORMAL_ACCOUNT | PWD_NOTREQD | ADS_UF_ACCOUNTDISABLE).ToString();
 
                     newUser.CommitChanges();
 
@@ -855,6 +857,33 @@ namespace Renlaza.DBSynchronization.Data.Access
         }
 
         /// <summary>
+        /// Escapa los caracteres especiales de un valor usado en un nombre distinguido (DN)
+        /// </summary>
+        /// <param name="value">Valor a escapar</param>
+        /// <returns></returns>
+        private static string EscapeDnValue(string value)
+        {
+            if (string.IsNullOrEmpty(value))
+            {
+                return value;
+            }
+
+            StringBuilder escaped = new StringBuilder();
+            for (int i = 0; i < value.Length; i++)
+            {
+                // ',', '+', '"', '\', '<', '>', ';' and '=' are escaped anywhere, '#' and a space at
+                // the start and a space at the end. For example, "Perez, Juan" becomes "Perez\, Juan".
+                char c = value[i];
+                if (",+\"\\<>;=".IndexOf(c) >= 0 || (i == 0 && (c == '#' || c == ' ')) || (i == value.Length - 1 && c == ' '))
+                {
+                    escaped.Append('\\');
+                }
+                escaped.Append(c);
+            }
+            return escaped.ToString();
+        }
+
+        /// <summary>
         /// Se llena el directorio activo
         /// </summary>
         /// <param name="de">Propiedades del directorio</param>
@@ -1054,9 +1083,10 @@ namespace Renlaza.DBSynchronization.Data.Access
             }
             catch (Exception e)
             {
-                // After a failure the pending change is discarded from the cache, so the later
-                // CommitChanges in UpdateUserDirectoryEntry does not resend it.
-                de.Properties[propertyName].Clear();
+                // After a failure the pending change is discarded by reading the property back from
+                // the directory, so the later CommitChanges in UpdateUserDirectoryEntry does not
+                // resend it (Clear would mark the attribute for deletion instead).
+                de.RefreshCache(new string[] { propertyName });
                 Trace.WriteLine(e);
             }
         }

@@ -127,15 +127,16 @@ namespace Renlaza.DBSynchronization.Data.Access
             db.SetParameterValue(command2, "i_params", query.Params);
             db.SetParameterValue(command2, "i_dest_table", query.Destination_Table);
             db.SetParameterValue(command2, "i_param_count", query.ParamsCount);
-            // Any error from the executor is swallowed, so the caller gets no sign that the copy
-            // failed; the returned reader is not read or closed here.
+            // An error from the executor reaches the caller; the reader is closed, which releases
+            // its connection.
+            IDataReader reader = null;
             try
             {
-                db.ExecuteReader(command2);
+                reader = db.ExecuteReader(command2);
             }
-            catch (Exception)
+            finally
             {
-
+                if (reader != null) { reader.Close(); }
             }
         }
 
@@ -396,19 +397,20 @@ namespace Renlaza.DBSynchronization.Data.Access
         /// <param name="queryId">The query id.</param>
         public void ExecuteParams(int queryId)
         {
-            // Option C with an update operation runs against the given query; any error is
-            // swallowed.
+            // Option C with an update operation runs against the given query; an error reaches
+            // the caller.
+            IDataReader reader = null;
             db.SetParameterValue(command, "i_operation", 'U');
             db.SetParameterValue(command, "i_option", 'C');
             db.SetParameterValue(command, "io_query_id", queryId);
             try
             {
-                db.ExecuteReader(command);
+                reader = db.ExecuteReader(command);
 
             }
-            catch (Exception)
+            finally
             {
-
+                if (reader != null) { reader.Close(); }
             }
         }
 
@@ -417,18 +419,18 @@ namespace Renlaza.DBSynchronization.Data.Access
         /// </summary>
         public void DeleteQuery(int projectId)
         {
-            // Deletes by project id; failures are swallowed, so a caller cannot tell whether
-            // anything was removed.
+            // Deletes by project id; a failure reaches the caller.
+            IDataReader reader = null;
             db.SetParameterValue(command, "i_operation", 'D');
             db.SetParameterValue(command, "i_option", 'A');
             db.SetParameterValue(command, "i_project_id", projectId);
             try
             {
-                db.ExecuteReader(command);
+                reader = db.ExecuteReader(command);
             }
-            catch (Exception)
+            finally
             {
-                
+                if (reader != null) { reader.Close(); }
             }
         }
 

@@ -17,8 +17,8 @@ namespace Renlaza.DBSynchronization.Data.Access
     public class DBFieldsFilter
     {
         /// <summary>
-        /// Set only by the parameterless constructor; no method here reads it, they all go through
-        /// sqlDB or oraDB.
+        /// Set only by the parameterless constructor, which hands it on as sqlDB or oraDB; the
+        /// methods go through those.
         /// </summary>
         Database _db;
         SqlDatabase sqlDB;
@@ -38,6 +38,9 @@ namespace Renlaza.DBSynchronization.Data.Access
         public DBFieldsFilter()
         {
             _db = DatabaseFactory.CreateDatabase();
+            sqlDB = _db as SqlDatabase;
+            oraDB = _db as OracleDatabase;
+            GetConfig(oraDB != null ? BdEngineType.Oracle : BdEngineType.SQLServer);
         }
 
         /// <summary>

@@ -105,8 +105,8 @@ namespace Renlaza.DBSynchronization.Data.Access
             try
             {
                 reader = _db.ExecuteReader(_cmdSync);
-                // Only the first matching row is used; null is returned when there is no match or
-                // the query throws.
+                // Only the first matching row is used; null is returned when there is no match. A
+                // failed query reaches the caller, which must not take it for a missing user.
                 if (reader.Read())
                 {
                     u = Factory.CreateUserInfo(reader);
@@ -115,6 +115,7 @@ namespace Renlaza.DBSynchronization.Data.Access
             catch (Exception ex)
             {
                 Trace.WriteLine(ex);
+                throw;
             }
             finally
             {
@@ -154,6 +155,7 @@ namespace Renlaza.DBSynchronization.Data.Access
             catch (Exception ex)
             {
                 Trace.WriteLine(ex);
+                throw;
             }
             finally
             {
@@ -264,6 +266,7 @@ namespace Renlaza.DBSynchronization.Data.Access
             catch (Exception ex)
             {
                 Trace.WriteLine(ex);
+                throw;
             }
             finally
             {
@@ -309,6 +312,7 @@ namespace Renlaza.DBSynchronization.Data.Access
             catch (Exception ex)
             {
                 Trace.WriteLine(ex);
+                throw;
             }
             finally
             {
@@ -345,6 +349,7 @@ namespace Renlaza.DBSynchronization.Data.Access
             catch (Exception ex)
             {
                 Trace.WriteLine(ex);
+                throw;
             }
             finally
             {

@@ -127,8 +127,7 @@ namespace Renlaza.DBSynchronization.Data.Access
             db.SetParameterValue(command, "i_operation", 'S');
             db.SetParameterValue(command, "i_option", 'A');
 
-            // Any exception is swallowed, so a failed query returns the rows read so far, or an
-            // empty list. The caller cannot tell that apart from having no projects.
+            // A failed query reaches the caller, so it is not taken for having no projects.
             try
             {
                 reader = db.ExecuteReader(command);
@@ -139,9 +138,6 @@ namespace Renlaza.DBSynchronization.Data.Access
                     ans.Add(ConfigProject);
                 }
 
-            }
-            catch (Exception)
-            {
             }
             finally
             {
