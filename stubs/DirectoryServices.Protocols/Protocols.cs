@@ -17,7 +17,11 @@ namespace System.DirectoryServices.Protocols
 
     public delegate bool VerifyServerCertificateCallback(LdapConnection connection, X509Certificate certificate);
 
-    public class LdapDirectoryIdentifier
+    public abstract class DirectoryIdentifier
+    {
+    }
+
+    public class LdapDirectoryIdentifier : DirectoryIdentifier
     {
         public LdapDirectoryIdentifier(string server, int portNumber, bool fullyQualifiedDnsHostName, bool connectionless)
         {
@@ -51,6 +55,7 @@ namespace System.DirectoryServices.Protocols
             this.credential = credential;
         }
 
+        public DirectoryIdentifier Directory { get { return identifier; } }
         public AuthType AuthType { get; set; }
         public bool AutoBind { get; set; }
         public TimeSpan Timeout { get; set; }

@@ -47,7 +47,16 @@ namespace OpenLdap
             this.searchBaseDN = searchBaseDN;
             this.pageSize = pageSize;
 
-            ldapConnection.Bind();
+            try
+            {
+                ldapConnection.Bind();
+            }
+            catch
+            {
+                // A failed bind leaves no helper to dispose, so the connection is released here.
+                ldapConnection.Dispose();
+                throw;
+            }
         }
         /// <summary>
         /// This is a lazy iterator. Nothing is sent until enumeration starts, and the connection
@@ -81,8 +90,9 @@ namespace OpenLdap
                     pageResultResponseControl = (PageResultResponseControl)searchResponse.Controls[
                         0];
 
+                    // The last page has an empty cookie, so its length is traced, not its first byte.
                     Trace.WriteLine(string.Format("Cookie registrada en el systema {0}", ((PageResultResponseControl)searchResponse.Controls[
-                       0]).Cookie[0]));
+                       0]).Cookie.Length));
                 }
                 catch (Exception ex)
                 {
@@ -94,8 +104,9 @@ namespace OpenLdap
                 {
                     yield return searchResponse.Entries;
 
-                    // An empty cookie is the server's signal that no pages remain.
-                    if (pageResultResponseControl.Cookie.Length == 0)
+                    // An empty cookie is the server's signal that no pages remain; a response
+                    // without the paging control has no further pages either.
+                    if (pageResultResponseControl == null || pageResultResponseControl.Cookie.Length == 0)
                         break;
 
                     pageResultRequestControl.Cookie = pageResultResponseControl.Cookie;
@@ -159,21 +170,19 @@ namespace OpenLdap
                     pageResultRequestControl.Cookie = pageResultResponseControl.Cookie;
                 }
             }
-            catch (DirectoryOperationException dirErr)
+            catch (DirectoryOperationException)
             {
-                var searchResponse = (SearchResponse)dirErr.Response;
-
-                if (searchResponse.Entries.Count != 0)
-                {
-                    searchResults.Add(searchResponse); 
-                }
+                // The pages read so far are not the whole result, so the error goes to the caller
+                // rather than a partial list taken for a complete one.
+                throw;
             }
 
             return searchResults;
         }
         /// <summary>
         /// The certificate passes only if a chain can be built for it under the default chain
-        /// policy.
+        /// policy and it is issued for the host connected to: its DNS name (the first subject
+        /// alternative name, or else the common name) is that host name.
         /// </summary>
         public static bool ServerCallBack(LdapConnection connection, System.Security.Cryptography.X509Certificates.X509Certificate certificate)
         {
@@ -181,7 +190,10 @@ namespace OpenLdap
                 return false;
 
             var chain = new X509Chain();
-            return chain.Build(new X509Certificate2(certificate));
+            var serverCertificate = new X509Certificate2(certificate);
+            string hostName = ((LdapDirectoryIdentifier)connection.Directory).Servers[0];
+            return chain.Build(serverCertificate)
+                && string.Equals(serverCertificate.GetNameInfo(X509NameType.DnsName, false), hostName, StringComparison.OrdinalIgnoreCase);
         }
 
         #region DISPOSE
