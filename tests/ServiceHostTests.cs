@@ -43,6 +43,9 @@ namespace Renlaza.Tests
             string dateFile = Path.Combine(Path.GetDirectoryName(exe), "Sample.date");
             string events = Path.Combine(Path.GetTempPath(), "renlaza-events-" + Guid.NewGuid().ToString("N"));
             File.Delete(dateFile);
+            // OpenLdap waits a period for its first run; its last date is kept through a reload.
+            string otherDateFile = Path.Combine(Path.GetDirectoryName(exe), "OpenLdap.date");
+            File.WriteAllText(otherDateFile, "12/01/2026 10:00:00");
             ProcessStartInfo start = new ProcessStartInfo("mono-service", "-d:/ -l:" + events + ".lock \"" + exe + "\"") { UseShellExecute = false };
             start.EnvironmentVariables["MONO_EVENTLOG_TYPE"] = "local:" + events;
             Process.Start(start).WaitForExit();
@@ -55,11 +58,35 @@ namespace Renlaza.Tests
                 Assert.True(logged("RECARGANDO PROYECTO...Sample"));
                 File.SetLastWriteTime(exe + ".config", DateTime.Now);
                 Assert.True(Within(TimeSpan.FromSeconds(30), () => logged("DESCARGANDO PROYECTOS")), "no reload after the config changed");
+                Assert.True(Within(TimeSpan.FromSeconds(30), () => logged("DETENIENDO PROYECTO 'OpenLdap'")));
+                Assert.Equal("12/01/2026 10:00:00", File.ReadAllText(otherDateFile));
             }
             finally
             {
                 Process.Start("kill", File.ReadAllText(events + ".lock").Trim()).WaitForExit();
             }
+        }
+
+        [Fact]
+        public void TraceListenerPassesOnEveryExceptionAndOutlivesAFailedWrite()
+        {
+            Host.Run(typeof(ServiceHostTests), nameof(TraceListenerSteps));
+        }
+
+        internal static void TraceListenerSteps()
+        {
+            Environment.SetEnvironmentVariable("MONO_EVENTLOG_TYPE", "local:" + Path.Combine(Path.GetTempPath(), "renlaza-events-" + Guid.NewGuid().ToString("N")));
+            // The service's log, as the service creates it before its listener.
+            EventLog.CreateEventSource(Renlaza.DBSynchronization.Data.Objects.EventLogName.Source, Renlaza.DBSynchronization.Data.Objects.EventLogName.Log);
+            System.Collections.Generic.List<string> messages = new System.Collections.Generic.List<string>();
+            RenlazaTraceListener listener = new RenlazaTraceListener("Renlaza LDAP Sync Service", OverflowAction.OverwriteAsNeeded, 2, 1024);
+            listener.OnMessage += messages.Add;
+            listener.WriteLine((object)new InvalidOperationException("derived"));
+            // An event log that can't be written to (it has no source).
+            typeof(RenlazaTraceListener).GetField("_log", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(listener, new EventLog());
+            listener.WriteLine("after a failed write");
+            Assert.Equal("derived", messages.First());
+            Assert.Equal("after a failed write", messages.Last());
         }
 
         [Fact]

@@ -28,6 +28,11 @@ namespace Renlaza.DBSynchronization.Service
 
         private List<Synchronization> _list;
         /// <summary>
+        /// Held while a watcher reloads or restarts tenants, so one does not walk _list while the
+        /// other replaces it.
+        /// </summary>
+        private readonly object _listLock = new object();
+        /// <summary>
         /// Static, so the guard is shared by every instance. Start skips loading while it is set.
         /// </summary>
         private static bool _onProcess;
@@ -213,7 +218,7 @@ namespace Renlaza.DBSynchronization.Service
             {
                 Synchronization proc = null;
 
-                this.LoadProcessingDate(itemTenant.Id);
+                string lastDate = this.LoadProcessingDate(itemTenant.Id);
 
                 Project proAdmin = new Project();
 
@@ -223,6 +228,8 @@ namespace Renlaza.DBSynchronization.Service
                 DataBaseConnectionInfo provider = GetDataBaseConn(databaseSection);
 
                 proc = new Synchronization(itemTenant, provider);
+                // The tenant goes on from the date of its last run, kept in its .date file.
+                proc.SetLastDate(lastDate);
                 // When a run ends, the tenant's date is written to its .date file.
                 proc.OnTerminate += new Synchronization.OnTerminateEventHandler(this.SaveProcessingDate);
                 proc.Start(InitImmediate);
@@ -323,7 +330,8 @@ namespace Renlaza.DBSynchronization.Service
                 string tenantName = e.Name.Replace(".date", "");
 
                 Trace.WriteLine("RENLAZA SYNC RECARGANDO PROYECTO..." + tenantName);
-                RestartProject(tenantName);
+                lock (_listLock)
+                    RestartProject(tenantName);
 
             }
             catch (Exception ex)
@@ -338,8 +346,11 @@ namespace Renlaza.DBSynchronization.Service
             try
             {
                 Trace.WriteLine("RENLAZA SYNC DESCARGANDO PROYECTOS");
-                StopProjects();
-                LoadProjects();
+                lock (_listLock)
+                {
+                    StopProjects();
+                    LoadProjects();
+                }
             }
             catch (Exception ex)
             {

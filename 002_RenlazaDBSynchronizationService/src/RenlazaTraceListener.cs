@@ -75,9 +75,9 @@ namespace Renlaza.DBSynchronization.Service
 
         public override void WriteLine(object objExeption)
         {  
-            // An exact type match, so subclasses such as InvalidOperationException are ignored and
-            // nothing is logged or raised for them; a null argument throws here.
-            if (objExeption.GetType() == typeof(Exception))
+            // Any exception, subclasses such as InvalidOperationException included, is logged and
+            // raised; other objects and null are ignored.
+            if (objExeption is Exception)
             {
                 try
                 {
@@ -94,6 +94,14 @@ namespace Renlaza.DBSynchronization.Service
 
         }
 
-
+        /// <summary>
+        /// A failure of this listener goes to the subscribers only: the base Fail writes through
+        /// WriteLine, which would fail again and again until the stack overflows.
+        /// </summary>
+        public override void Fail(string message)
+        {
+            if (OnMessage != null)
+                OnMessage(message);
+        }
     }
 }
