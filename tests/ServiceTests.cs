@@ -35,7 +35,7 @@ namespace Renlaza.Tests
             return found == null ? null : found.GetDirectoryEntry();
         }
 
-        private static void AddToDirectory(string login)
+        private static void AddToDirectory(string login, string more = "")
         {
             string dn = "cn=" + login + ",ou=users,dc=renlaza,dc=local";
             ProcessStartInfo start = new ProcessStartInfo("ldapadd", "-x -H ldap://127.0.0.1:3890 -D cn=admin,dc=renlaza,dc=local -w secret")
@@ -46,7 +46,7 @@ namespace Renlaza.Tests
             using (Process ldapadd = Process.Start(start))
             {
                 ldapadd.StandardInput.Write("dn: " + dn + "\nobjectClass: user\ncn: " + login + "\nuid: " + login + "\nsAMAccountName: " + login +
-                    "\nuserAccountControl: 512\nobjectCategory: user\ndistinguishedName: " + dn + "\n");
+                    "\nuserAccountControl: 512\nobjectCategory: user\ndistinguishedName: " + dn + "\n" + more);
                 ldapadd.StandardInput.Close();
                 ldapadd.WaitForExit();
                 Assert.Equal(0, ldapadd.ExitCode);
@@ -68,6 +68,57 @@ namespace Renlaza.Tests
             DBUser db = new DBUser("Sample");
             Assert.NotNull(db.FindUser(new UserInfo { UserName = "kept" + suffix, Guid = "kept" + suffix }));
             Assert.Null(db.FindUser(new UserInfo { UserName = "skipped" + suffix, Guid = "skipped" + suffix }));
+        }
+
+        private static object Scalar(string sql, string login)
+        {
+            using (MySqlConnector.MySqlConnection connection = new MySqlConnector.MySqlConnection("server=127.0.0.1; database=renlaza; user id=renlaza; password=renlaza"))
+            {
+                connection.Open();
+                MySqlConnector.MySqlCommand command = new MySqlConnector.MySqlCommand(sql, connection);
+                command.Parameters.AddWithValue("@login", login);
+                return command.ExecuteScalar();
+            }
+        }
+
+        [Fact]
+        public void NewUserWhoseBossIsNotInTheDatabaseIsSavedOnceWithItsProjectsAndKeepsItsPassword()
+        {
+            string suffix = Guid.NewGuid().ToString("N").Substring(0, 8);
+            AddToDirectory("boss" + suffix);
+            AddToDirectory("staff" + suffix, "manager: cn=boss" + suffix + ",ou=users,dc=renlaza,dc=local\n");
+            TenantConfigSection tenant = Sample();
+            tenant.ModifyAD = false;
+            tenant.ServerFilter.Clear();
+            tenant.ServerFilter.Add(new ConectionSerFilt("LDAP://127.0.0.1:3890/ou=users,dc=renlaza,dc=local", "(&(objectClass=user)(sAMAccountName=staff" + suffix + "))"));
+            tenant.Projects.Add(new ProjectsConfig("2"));
+            RunOnce(tenant);
+            Assert.Equal(1L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM USERS WHERE USERNAME = @login", "staff" + suffix)));
+            Assert.Equal("1,2", Scalar("SELECT GROUP_CONCAT(P.FL_INT_ID ORDER BY P.FL_INT_ID) FROM USER_PROJECTS P JOIN USERS U ON U.CODUSUARIO = P.CODUSUARIO WHERE U.USERNAME = @login", "staff" + suffix));
+
+            Scalar("UPDATE USERS SET CLAVE = 'own' WHERE USERNAME = @login", "staff" + suffix);
+            RunOnce(tenant);
+            Assert.Equal("own", Scalar("SELECT CLAVE FROM USERS WHERE USERNAME = @login", "staff" + suffix));
+        }
+
+        [Fact]
+        public void ProjectStoppedDuringARunIsNotRunAgain()
+        {
+            Synchronization sync = new Synchronization(Sample());
+            ManualResetEvent ended = new ManualResetEvent(false);
+            // The run's own end is where it stops: the run is still in progress.
+            sync.OnTerminate += (name, date) =>
+            {
+                if (!ended.WaitOne(0))
+                {
+                    ended.Set();
+                    sync.Stop();
+                }
+            };
+            sync.Start(true);
+            Assert.True(ended.WaitOne(TimeSpan.FromSeconds(90)));
+            Thread.Sleep(1000);
+            Assert.False(((System.Timers.Timer)typeof(Synchronization).GetField("_timer", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(sync)).Enabled);
         }
 
         [Fact]

@@ -54,6 +54,11 @@ namespace Renlaza.DBSynchronization.Business.Rules
         System.Timers.Timer _timer;
         readonly List<ConectionSerFilt> _servfilter;
         bool _stop;
+        /// <summary>
+        /// Set by Stop and cleared by Start, so a run that ends after Stop does not arm the timer
+        /// again.
+        /// </summary>
+        bool _stopped;
         List<MappingInfo> _mappings = new List<MappingInfo>();
         int _projectId { get; set; }
         int _profileId { get; set; }
@@ -91,7 +96,7 @@ namespace Renlaza.DBSynchronization.Business.Rules
                   connectionDb.Provider ?? "");
 
 
-                if (config.ConnectionStrings.ConnectionStrings.IndexOf(connString) <= 0)
+                if (config.ConnectionStrings.ConnectionStrings.IndexOf(connString) < 0)
                 {
                     config.ConnectionStrings.ConnectionStrings.Add(connString);
 
@@ -194,6 +199,7 @@ namespace Renlaza.DBSynchronization.Business.Rules
             // Passing true fires the first run after one second. Otherwise the first run waits a
             // full period of _period milliseconds.
             double period = InitImmediate ? 1000 : _period;
+            _stopped = false;
             _timer = new System.Timers.Timer(period);
             _timer.Elapsed += new ElapsedEventHandler(StartSync);
             _timer.Enabled = true;
@@ -205,6 +211,7 @@ namespace Renlaza.DBSynchronization.Business.Rules
         public void Stop()
         {
             _stop = true;
+            _stopped = true;
             _timer.Stop();
             //termine la aplicacion
             OnTerminate(_tenantName, _lastDate);
@@ -267,9 +274,12 @@ namespace Renlaza.DBSynchronization.Business.Rules
             finally
             {
                 // This runs even when the sync throws, so a failed run still schedules the next
-                // one a full _period later.
-                _timer.Interval = _period;
-                _timer.Start();
+                // one a full _period later, unless the project was stopped meanwhile.
+                if (!_stopped)
+                {
+                    _timer.Interval = _period;
+                    _timer.Start();
+                }
             }
         }
        
@@ -536,7 +546,7 @@ namespace Renlaza.DBSynchronization.Business.Rules
 
         public List<object> GetObjects(string domain, string user, string password, string defaultUserPath, List<ConectionSerFilt> ServerFilter)
         {
-            return _adUser.GetObjects(this._servfilter);
+            return new ADUser(_tenantName, _config.LDAPAuthentication, ServerFilter, domain, _config.PageSize, user, password, defaultUserPath, _mappings, _port, _alternativeMethod, _config.SSL).GetObjects(ServerFilter);
         }
 
         private void TraceMessage(string msg)
@@ -761,14 +771,14 @@ namespace Renlaza.DBSynchronization.Business.Rules
 
                         // The manager is resolved only when an InmediateBoss mapping is
                         // configured. If the manager is not yet in the database, the user is saved
-                        // without one and queued to be retried after the save.
+                        // without one and, when it is new, queued to be retried after the save.
                         if ((item.InmediateBossObject != null) && (this.GetMapping(RenlazaFieldType.InmediateBoss) != ""))
                         {
                             UserInfo dbBoss = dbUser.FindUser(item.InmediateBossObject);
                             if (dbBoss == null)
                             {
                                 TraceMessage("El usuario No tiene jefe Inmediato Registrado en la Base de Datos!!");
-                                ListUserNotBossDb.Add(item);
+                                if (itemAux == null) ListUserNotBossDb.Add(item);
                                 item.InmediateBossId = null;
                             }
                             else item.InmediateBossId = dbBoss.ID.ToString();
@@ -811,6 +821,8 @@ namespace Renlaza.DBSynchronization.Business.Rules
                                 dbUser.UpdateProjects(resUpdate, Convert.ToInt32(_config.Projects.Items[i].Value.ToString()));
                             }
                         }
+                        // The retry of a user without manager updates the row just saved.
+                        item.ID = resUpdate;
                         #endregion
 
                         #region Insert User Quote
