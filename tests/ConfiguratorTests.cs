@@ -128,6 +128,10 @@ namespace Renlaza.Tests
                 ListViewItem added = Dialogs.Field<ListView>(main, "lstProjects").SelectedItems[0];
                 Assert.Equal("Fresh", added.Text);
                 Assert.Null(added.Tag);
+                // Not saved yet, it is renamed in the list.
+                Answer(dialogs, "Fresher");
+                Dialogs.Call(main, "toolStripMenuRename_Click", null, EventArgs.Empty);
+                Assert.Equal("Fresher", added.Text);
             }
         }
 
@@ -162,6 +166,11 @@ namespace Renlaza.Tests
                         Assert.Equal(2, Dialogs.Field<CheckedListBox>(reopened, "chkProject").Items.Count);
                         Assert.Equal(2, Dialogs.Field<ComboBox>(reopened, "cmbProfile").Items.Count);
                     }
+                    // A changed connection replaces the one of the same name in the configs.
+                    Select(main, "Saved1");
+                    Dialogs.Field<DatabaseSelector>(OpenedProject(main), "ConnectionTesting").Connection = new DataBaseConnectionInfo { Server = "localhost", Database = "renlaza", UserName = "renlaza", Password = "renlaza", Type = BdEngineType.SqlServer };
+                    Assert.True((bool)Dialogs.Call(main, "SaveProjects"));
+                    Assert.Contains("server=localhost", ServiceConnection("Saved1").ConnectionString);
                     // Saving again replaces the mappings of the projects already stored.
                     var sampleMappings = Stored("Sample").Mappings.Items.Cast<MappingInfo>().ToList();
                     Assert.Equal(sampleMappings.Select(m => m.Type).Distinct().Count(), sampleMappings.Count);
@@ -202,6 +211,23 @@ namespace Renlaza.Tests
                     Assert.Equal("SELECT VENDOR_ID FROM ASDK_VENDOR WHERE COMPANY = @P1", query.Sentence);
                     QueryParams parameter = companies.GetQueryParams(query.Id).Single();
                     Assert.Equal(new[] { "P1", "DEPARTMENT" }, new[] { parameter.Name, parameter.Source_Field });
+
+                    // A new query with a parameter that has no field is refused before the stored
+                    // one is replaced.
+                    Select(main, "Query1");
+                    project = OpenedProject(main);
+                    Text(project, "QueryCompany", "SELECT VENDOR_ID FROM ASDK_VENDOR WHERE COMPANY = @P2");
+                    Dialogs.Call(project, "ClickValidate", null, EventArgs.Empty);
+                    Assert.False((bool)Dialogs.Call(main, "SaveProjects"));
+                    Assert.Equal(Message(MessageType.MsjRequiresValuesParams), dialogs.Messages.Last());
+                    query = companies.GetQuery(Stored("Query1").IdProjectDb);
+                    Assert.Equal("SELECT VENDOR_ID FROM ASDK_VENDOR WHERE COMPANY = @P1", query.Sentence);
+                    Assert.Single(companies.GetQueryParams(query.Id));
+                    // A parameter row that can't be read fails the save; no query without it is stored.
+                    grid = Dialogs.Field<DataGridView>(project, "dataGridView1");
+                    grid.Rows[0].Cells["Value"].Value = null;
+                    Assert.False((bool)Dialogs.Call(main, "SaveProjects"));
+                    Assert.Equal("SELECT VENDOR_ID FROM ASDK_VENDOR WHERE COMPANY = @P1", companies.GetQuery(Stored("Query1").IdProjectDb).Sentence);
                 }
                 finally
                 {
@@ -251,8 +277,15 @@ namespace Renlaza.Tests
             {
                 try
                 {
+                    // While another project can't be saved, the rename is not made.
+                    ConfigElement sample = (ConfigElement)Dialogs.Field<ListView>(main, "lstProjects").Items.Cast<ListViewItem>().Single(i => i.Text == "Sample").Tag;
+                    sample.Details.Domain = "";
                     Select(main, "Before1");
                     Answer(dialogs, "After1");
+                    Dialogs.Call(main, "toolStripMenuRename_Click", null, EventArgs.Empty);
+                    Assert.NotNull(Stored("Before1"));
+                    Assert.NotNull(ServiceConnection("Before1"));
+                    sample.Details.Domain = "dc=renlaza,dc=local";
                     Dialogs.Call(main, "toolStripMenuRename_Click", null, EventArgs.Empty);
                     Assert.Null(Stored("Before1"));
                     Assert.Equal("secret", Stored("After1").Password);
@@ -309,7 +342,7 @@ namespace Renlaza.Tests
         [Fact]
         public void OpenedProjectShowsItsSettingsAndTheDatabaseLists()
         {
-            using (new Dialogs())
+            using (Dialogs dialogs = new Dialogs())
             using (FrmMain main = LoadedMain())
             using (TenantElementControl project = new TenantElementControl())
             {
@@ -324,6 +357,18 @@ namespace Renlaza.Tests
                 ConfigElement shown = project.Tenant;
                 Assert.Equal(sample.Details.Period, shown.Details.Period);
                 Assert.Equal("manager", shown.Details.Mappings.Items.Cast<MappingInfo>().Single(m => m.Type == RenlazaFieldType.InmediateBoss).Value);
+                // The lists are read again while project assignment is allowed and none is checked.
+                projects.SetItemChecked(0, false);
+                Dialogs.Call(project, "cmdUpdateProjectsProfiles_Click", null, EventArgs.Empty);
+                Assert.Empty(dialogs.Messages);
+                // A project with no stored query shows its company choice.
+                sample.Query = null;
+                sample.Details.Company_Load = "Default";
+                using (TenantElementControl again = new TenantElementControl())
+                {
+                    again.Tenant = sample;
+                    Assert.Equal("Default", again.Tenant.Details.Company_Load);
+                }
             }
         }
 
@@ -341,12 +386,18 @@ namespace Renlaza.Tests
                 Assert.Equal(new[] { Message(MessageType.MsjRequiresParams), Message(MessageType.MsjMaxParams) }, dialogs.Messages);
                 var parameters = (System.Collections.Generic.List<QueryParams>)Dialogs.Field<DataGridView>(project, "dataGridView1").DataSource;
                 Assert.Equal("P1", parameters.Single().Name);
+                // A name is taken whole, whatever its length.
+                Text(project, "QueryCompany", "SELECT VENDOR_ID FROM ASDK_VENDOR WHERE COMPANY = @Company");
+                Dialogs.Call(project, "ClickValidate", null, EventArgs.Empty);
+                parameters = (System.Collections.Generic.List<QueryParams>)Dialogs.Field<DataGridView>(project, "dataGridView1").DataSource;
+                Assert.Equal("Company", parameters.Single().Name);
             }
         }
 
         [Fact]
         public void ServersDialogAddsAppliesDeletesAndRefusesEmptyOrRepeatedServers()
         {
+            Exception headerClick = null;
             using (Dialogs dialogs = new Dialogs())
             using (TenantElementControl project = new TenantElementControl())
             {
@@ -355,6 +406,7 @@ namespace Renlaza.Tests
                     if (!(form is FrmConection))
                         return;
                     DataGridView grid = Dialogs.Field<DataGridView>(form, "dgvConection");
+                    headerClick = Record.Exception(() => Dialogs.Call(form, "dgvConection_CellClick", null, new DataGridViewCellEventArgs(0, -1)));
                     foreach (var server in new[] { Tuple.Create("ldap://a", ""), Tuple.Create("ldap://a", "(f=a)"), Tuple.Create("LDAP://A", "(f=b)"), Tuple.Create("ldap://b", "(f=b)") })
                     {
                         Text(form, "txtSever", server.Item1);
@@ -367,6 +419,10 @@ namespace Renlaza.Tests
                     Dialogs.Call(form, "radBtnEdit_Click", null, EventArgs.Empty);
                     grid.CurrentCell = grid.Rows[1].Cells[0];
                     Dialogs.Call(form, "dgvConection_CellClick", null, null);
+                    // An edited row may not take the server of another row.
+                    Text(form, "txtSever", "LDAP://A");
+                    Dialogs.Call(form, "radBtnEdit_Click", null, EventArgs.Empty);
+                    Assert.Equal("ldap://b", grid.Rows[1].Cells[0].Value);
                     Dialogs.Call(form, "radBtnNew_Click", null, EventArgs.Empty);
                     Assert.Equal("", Dialogs.Field<Control>(form, "txtSever").Text);
                     Dialogs.Call(form, "dgvConection_CellClick", null, null);
@@ -374,7 +430,8 @@ namespace Renlaza.Tests
                     Dialogs.Call(form, "radBtnSalir_Click", null, EventArgs.Empty);
                 };
                 Dialogs.Call(project, "radbtnConection_Click_1", null, EventArgs.Empty);
-                Assert.Equal(new[] { Message(MessageType.CONFIGSERVERFILTER), Message(MessageType.ErrorServer) }, dialogs.Messages);
+                Assert.Null(headerClick);
+                Assert.Equal(new[] { Message(MessageType.CONFIGSERVERFILTER), Message(MessageType.ErrorServer), Message(MessageType.ErrorServer) }, dialogs.Messages);
                 ListViewItem server = Dialogs.Field<ListView>(project, "listViewConection").Items.Cast<ListViewItem>().Single();
                 Assert.Equal(new[] { "ldap://a", "(f=changed)" }, new[] { server.Text, server.SubItems[1].Text });
             }
@@ -414,6 +471,7 @@ namespace Renlaza.Tests
         [Fact]
         public void DatabaseFilterIsBuiltFromTheDatabaseValuesValidatedAndSaved()
         {
+            Exception choosing = null;
             using (Dialogs dialogs = new Dialogs())
             using (TenantElementControl project = new TenantElementControl())
             {
@@ -422,7 +480,10 @@ namespace Renlaza.Tests
                 {
                     if (!(form is FrmConfigFilterDB))
                         return;
-                    Dialogs.Field<ComboBox>(form, "cmbFields").SelectedIndex = 5;
+                    // A filter that names the column with no quoted value after it.
+                    Text(form, "txtFilter", "(NomPerfil IS NOT NULL)");
+                    choosing = Record.Exception(() => Dialogs.Field<ComboBox>(form, "cmbFields").SelectedIndex = 5);
+                    Text(form, "txtFilter", "");
                     TextBox value = Dialogs.Field<TextBox>(form, "txtFieldFilter");
                     Assert.Contains("Especialista", value.AutoCompleteCustomSource.Cast<string>());
                     value.Text = "Especialista";
@@ -435,6 +496,7 @@ namespace Renlaza.Tests
                     Dialogs.Call(form, "radBtnGuardar_Click", null, EventArgs.Empty);
                 };
                 Dialogs.Call(project, "cmdConfigDB_Click", null, EventArgs.Empty);
+                Assert.Null(choosing);
                 Assert.Equal(new[] { "El filtro es válido.", "El filtro no es válido." }, dialogs.Messages);
                 Assert.Equal("(UPPER(NomPerfil) = UPPER('Especialista'))", Dialogs.Field<Control>(project, "radTxtFilterDB").Text);
             }
@@ -492,6 +554,14 @@ namespace Renlaza.Tests
                 Assert.Equal(Message(MessageType.WRONG_TIMESPAN), dialogs.Messages.Single());
                 Assert.Equal(TimeSpan.FromDays(1).TotalMilliseconds, period.TotalMiliseconds);
             }
+        }
+
+        [Fact]
+        public void ArgumentValuesKeepTheirColons()
+        {
+            Arguments arguments = new Arguments(new[] { "-path", @"C:\dir", "/mode:fast" });
+            Assert.Equal(@"C:\dir", arguments["path"]);
+            Assert.Equal("fast", arguments["mode"]);
         }
 
         [Fact]

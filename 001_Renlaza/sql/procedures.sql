@@ -199,7 +199,7 @@ BEGIN
   END IF;
 END //
 
--- Runs a company query for one user (p0): its named parameters (@xx or :xx, listed in i_params)
+-- Runs a company query for one user (p0): its named parameters (@name or :name, listed in i_params)
 -- take the values p1..p4, and the company ids it selects become the user's rows in i_dest_table.
 DROP PROCEDURE IF EXISTS PRC_AFW_ADSYNC_QUERY_EXECUTOR //
 CREATE PROCEDURE PRC_AFW_ADSYNC_QUERY_EXECUTOR(

@@ -23,8 +23,9 @@ namespace Renlaza.DBSynchronization.Configurator
             // parameter.
             Parameters = new StringDictionary();
             // At most three parts; a prefix leaves an empty first part, e.g. /p:a:b gives "", "p",
-            // "a:b", while a bare value gives one part.
-            Regex Splitter	 = new Regex( "^-{1,2}|^/|=|:", RegexOptions.IgnoreCase | RegexOptions.Compiled );
+            // "a:b", while a bare value gives one part. '=' and ':' split only after a prefix, so a
+            // value such as C:\dir stays whole.
+            Regex Splitter	 = new Regex( "^-{1,2}|^/|(?<=^(?:-{1,2}|/)[^=:]*)[=:]", RegexOptions.IgnoreCase | RegexOptions.Compiled );
             // Strips one optional quote at each end; the quotes need not match, so 'nice" becomes
             // nice.
             Regex Remover	 = new Regex( "^['\"]?(.*?)['\"]?$", RegexOptions.IgnoreCase | RegexOptions.Compiled );

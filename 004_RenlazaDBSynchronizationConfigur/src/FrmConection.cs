@@ -134,6 +134,15 @@ namespace Renlaza.DBSynchronization.Configurator
         {
             if (txtSever.Text.Trim() != "" && txtFilter.Text.Trim() != "")
             {
+                // The server may not be one another row already has, as on add.
+                foreach (DataGridViewRow line in dgvConection.Rows)
+                {
+                    if (line.Index != indexReg && line.Cells[0].Value.ToString().ToUpper() == txtSever.Text.ToUpper())
+                    {
+                        MessageBox.Show(this, WinTools.GetMessage(MessageType.ErrorServer), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return;
+                    }
+                }
                 dgvConection[0, indexReg].Value = txtSever.Text;
                 dgvConection[1, indexReg].Value = txtFilter.Text;
                 limpiar();
@@ -149,7 +158,10 @@ namespace Renlaza.DBSynchronization.Configurator
         /// </summary>
         private void dgvConection_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            // Switches to edit mode; limpiar returns to add mode.
+            // Switches to edit mode; limpiar returns to add mode. A header click on an empty grid
+            // has no row.
+            if (dgvConection.CurrentRow == null)
+                return;
             this.indexReg = dgvConection.CurrentRow.Index;
             txtSever.Text = dgvConection[0, indexReg].Value.ToString();
             txtFilter.Text = dgvConection[1, indexReg].Value.ToString();

@@ -404,7 +404,10 @@ namespace Renlaza.DBSynchronization.Configurator
                 string texto = "";
                 index1 = filter.IndexOf(fiter);
                 index2 = filter.IndexOf("'", index1);
-                index3 = filter.IndexOf("'", index2 + 1);
+                index3 = index2 < 0 ? -1 : filter.IndexOf("'", index2 + 1);
+                // The column is named without a quoted value after it: nothing more to list.
+                if (index3 < 0)
+                    break;
 
                 texto = filter.Substring(index2 + 1, (index3 - (index2 + 1)));
                 this.checkValues.Items.Add(texto);

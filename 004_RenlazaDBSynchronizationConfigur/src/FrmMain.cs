@@ -113,6 +113,22 @@ namespace Renlaza.DBSynchronization.Configurator
 								return false;
 							}
 
+							//Si falta el Souce_Filed
+							if (tenant.Details.Company_Load == "Query" && tenant.Params != null)
+							{
+								foreach (var queryParam in tenant.Params)
+								{
+									// Every parameter needs a Source_Field before the stored query
+									// is replaced by this one.
+									if (string.IsNullOrEmpty(queryParam.Source_Field))
+									{
+										_strMensaje = WinTools.GetMessage(MessageType.MsjRequiresValuesParams);
+										MessageBox.Show(this, _strMensaje, "Error",MessageBoxButtons.OK, MessageBoxIcon.Error);
+										return false;
+									}
+								}
+							}
+
 							companySync.DeleteQuery(tenant.Details.IdProjectDb);
 
 							if (tenant.Details.Company_Load == "Query")
@@ -122,19 +138,6 @@ namespace Renlaza.DBSynchronization.Configurator
 									idQuery = companySync.AddQuery(tenant.Query);
 									if (idQuery > 0)   //Si hay Query y se guardo agregar los parametros y ejecutarlos
 									{
-										//Si falta el Souce_Filed
-										foreach (var queryParam in tenant.Params)
-										{
-											// Every parameter needs a Source_Field before any of
-											// them are stored and executed.
-											if (string.IsNullOrEmpty(queryParam.Source_Field))
-											{
-												_strMensaje = WinTools.GetMessage(MessageType.MsjRequiresValuesParams);
-												MessageBox.Show(this, _strMensaje, "Error",MessageBoxButtons.OK, MessageBoxIcon.Error);
-												return false;
-											}
-										}
-											
 										companySync.AddQueryParams(tenant.Params, idQuery);
 										companySync.ExecuteParams(idQuery);
 									}
@@ -343,8 +346,9 @@ namespace Renlaza.DBSynchronization.Configurator
 			}
 			catch (Exception ex)
 			{
-				// After an exception is shown, control falls through and the method returns true.
+				// After an exception is shown the save counts as failed.
 				MessageBox.Show(this, ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return false;
 			}
 			//Permitir Guardar
 			return true;
@@ -445,9 +449,9 @@ namespace Renlaza.DBSynchronization.Configurator
 			try
 			{
 				serviceController.Start();
-				// WaitForStatus is given no timeout, so the UI thread blocks until the service
-				// reaches Running. The same applies to Stopped below.
-				serviceController.WaitForStatus(ServiceControllerStatus.Running);
+				// The UI thread waits at most 30 seconds for Running (a service that fails on start
+				// never gets there); the same applies to Stopped below. A timeout shows its message.
+				serviceController.WaitForStatus(ServiceControllerStatus.Running, TimeSpan.FromSeconds(30));
 				LoadServiceStatus();
 			}
 			catch (Exception ex)
@@ -462,7 +466,7 @@ namespace Renlaza.DBSynchronization.Configurator
 			try
 			{
 				serviceController.Stop();
-				serviceController.WaitForStatus(ServiceControllerStatus.Stopped);
+				serviceController.WaitForStatus(ServiceControllerStatus.Stopped, TimeSpan.FromSeconds(30));
 				LoadServiceStatus();
 			}
 			catch (Exception ex)
@@ -618,9 +622,9 @@ namespace Renlaza.DBSynchronization.Configurator
 
 			}
 
-			// IndexOf returns -1 when absent, and both -1 and 0 take the add branch. Otherwise the
-			// entry is removed by name and added again.
-			if (config1.ConnectionStrings.ConnectionStrings.IndexOf(dbconn) <= 0)
+			// An entry of that name is looked up by name: when absent it is added, otherwise it is
+			// removed and added again with the current value.
+			if (config1.ConnectionStrings.ConnectionStrings[dbconn.Name] == null)
 			{
 				config1.ConnectionStrings.ConnectionStrings.Add(dbconn);
 				config1.Sections["dataConfiguration"].ElementInformation.Properties["defaultDatabase"].Value = "RenlazaConn";
@@ -635,7 +639,7 @@ namespace Renlaza.DBSynchronization.Configurator
 				config1.Save(ConfigurationSaveMode.Modified);
 			}
 
-			if (config2.ConnectionStrings.ConnectionStrings.IndexOf(dbconn) <= 0)
+			if (config2.ConnectionStrings.ConnectionStrings[dbconn.Name] == null)
 			{
 				config2.ConnectionStrings.ConnectionStrings.Add(dbconn);
 				config2.Sections["dataConfiguration"].ElementInformation.Properties["defaultDatabase"].Value = "RenlazaConn";
@@ -998,11 +1002,16 @@ namespace Renlaza.DBSynchronization.Configurator
 								tenant.Details.DataBase = tenant.Details.Id;
 
 								// SaveProjects writes the connection string under the new Id, and
-								// the old name's entry is removed afterwards.
-								SaveProjects();
-								DeleteConnectionString(oldName);
+								// the old name's entry is removed afterwards; when the save fails
+								// the project keeps its old name.
+								if (SaveProjects())
+									DeleteConnectionString(oldName);
+								else
+									tenant.Details.Id = tenant.Details.DataBase = oldName;
 
 							}
+							else
+								lstProjects.SelectedItems[0].Text = tempProjectName;
 						}
 						else if (tempProjectName.ToUpper() != lstProjects.SelectedItems[0].Text.ToUpper())
 						{

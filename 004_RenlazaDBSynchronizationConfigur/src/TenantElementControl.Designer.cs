@@ -1641,22 +1641,20 @@ namespace Renlaza.DBSynchronization.Configurator
 
                                     List<QueryParams> lstQueryParams = new List<QueryParams>();
 
-                                    try
+                                    // A row that can't be read fails the whole read, so no partial
+                                    // list of parameters is saved.
+                                    foreach (DataGridViewRow item in dataGridView1.Rows)
                                     {
-                                        foreach (DataGridViewRow item in dataGridView1.Rows)
-                                        {
-                                            var NewParam = new QueryParams();
-                                            NewParam.Name = item.Cells[0].Value.ToString();
-                                            NewParam.Source_Field = item.Cells[5].Value.ToString();
-                                            NewParam.Query_id = (int)item.Cells[6].Value;
-                                            NewParam.Presicion = (String)item.Cells[8].Value;
-                                            NewParam.Length = (int)item.Cells[1].Value;
-                                            NewParam.Type = (String)item.Cells[2].Value;
-                                            NewParam.Id = (int)item.Cells[7].Value;
-                                            lstQueryParams.Add(NewParam);
-                                        }
+                                        var NewParam = new QueryParams();
+                                        NewParam.Name = item.Cells[0].Value.ToString();
+                                        NewParam.Source_Field = item.Cells[5].Value.ToString();
+                                        NewParam.Query_id = (int)item.Cells[6].Value;
+                                        NewParam.Presicion = (String)item.Cells[8].Value;
+                                        NewParam.Length = (int)item.Cells[1].Value;
+                                        NewParam.Type = (String)item.Cells[2].Value;
+                                        NewParam.Id = (int)item.Cells[7].Value;
+                                        lstQueryParams.Add(NewParam);
                                     }
-                                    catch (Exception) { }
                                     configElement.Params = lstQueryParams;
                                     break;
 
@@ -1843,8 +1841,9 @@ namespace Renlaza.DBSynchronization.Configurator
                 {
                     QueryCompany.Text = value.Query.Sentence;
                     dataGridView1.DataSource = value.Params;
-                    SelectRadioButton(value.Details.Company_Load, value.Details.Default_Company);
                 }
+                // The company choice is shown whether or not a query is stored.
+                SelectRadioButton(value.Details.Company_Load, value.Details.Default_Company);
             }
         }
 
@@ -2030,7 +2029,7 @@ namespace Renlaza.DBSynchronization.Configurator
             Util _utilService = null;
             try
             {
-                _utilService = new Util(Tenant.Details.Id);
+                _utilService = new Util(this._elementName);
                 try
                 {
                     chkProject.DataSource = _utilService.ListProjects();
@@ -2094,6 +2093,7 @@ namespace Renlaza.DBSynchronization.Configurator
                     frmConfigDBFilter.filterDBPrincipal = this.radTxtFilterDB.Text;
                     frmConfigDBFilter.ShowDialog(this);
                     this.radTxtFilterDB.Text = frmConfigDBFilter.filterDBPrincipal;
+                    frmConfigDBFilter.Dispose();
                 }
                 else
                 {
@@ -2119,6 +2119,7 @@ namespace Renlaza.DBSynchronization.Configurator
             frmConection.ListConection = this.listViewConection;
             frmConection.ShowDialog(this);
             this.listViewConection = frmConection.ListConection;
+            frmConection.Dispose();
         }
 
         private void radTabStrip1_TabSelected(object sender, Telerik.WinControls.UI.TabEventArgs args)
@@ -2202,7 +2203,7 @@ namespace Renlaza.DBSynchronization.Configurator
                 WherePart = Part[index].Split(' ');
                 var NewParam = new QueryParams();
 
-                NewParam.Name = WherePart[0].Substring(0, 2);
+                NewParam.Name = WherePart[0];
                 NewParam.Presicion = null;
                 NewParam.Source_Field = "";
                 NewParam.Length = 100;

@@ -86,10 +86,9 @@ namespace Renlaza.DBSynchronization.Configurator
             if (_path != null)
             {
                 string _result = _path.ToString();
-                // Expects the path wrapped in quotes and drops one character at each end:
-                // "C:\Svc\sync.exe" in quotes becomes C:\Svc\sync.exe.
-                _result = _result.Substring(1, _result.Length - 1);
-                _result = _result.Substring(0, _result.Length - 1);
+                // Drops the quotes the path may be wrapped in: "C:\Svc\sync.exe" in quotes becomes
+                // C:\Svc\sync.exe, and an unquoted path or an empty value stays as it is.
+                _result = _result.Trim('"');
                 return _result;
             }
             else

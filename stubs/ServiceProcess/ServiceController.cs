@@ -39,7 +39,7 @@ namespace System.ServiceProcess
             throw Refused();
         }
 
-        public void WaitForStatus(ServiceControllerStatus desiredStatus)
+        public void WaitForStatus(ServiceControllerStatus desiredStatus, TimeSpan timeout)
         {
             throw Refused();
         }
