@@ -224,7 +224,8 @@ namespace Renlaza.DBSynchronization.Business.Rules
 
                 _stop = false;
                 // The loop body runs exactly once, because _stop is set to true at its end. Stop()
-                // only has an effect before the flag is reset here.
+                // during a run does not cut it short; it only keeps the timer from being armed
+                // again.
                 while (!_stop)
                 {
 
