@@ -291,7 +291,7 @@ namespace Renlaza.DBSynchronization.Business.Rules
 
                 try
                 {
-                    List();
+                    SyncServers();
                 }
                 catch (Exception ex)
                 {                    
@@ -561,7 +561,7 @@ namespace Renlaza.DBSynchronization.Business.Rules
             _lastDate = lastDate;
         }
 
-        public long List()
+        public long SyncServers()
         {
 
             _userList.Clear();
@@ -602,14 +602,14 @@ namespace Renlaza.DBSynchronization.Business.Rules
 
         private void SyncDirectory(ConectionSerFilt server)
         {
-            var quoterep = new Renlaza.DBSynchronization.Business.Rules.CompanySync();
+            var companySync = new Renlaza.DBSynchronization.Business.Rules.CompanySync();
 
             // The company query and its parameters are loaded once per server. updateUserAD reuses
             // them for every user, but only when CompanyLoad is "Query".
             if (_companyLoad == "Query")
             {
-                _queryParametrized = quoterep.GetQueryParametrized(_idProjectDb);
-                _paramsParametrized = quoterep.GetQueryParamsParametrized(_queryParametrized.Id);
+                _queryParametrized = companySync.GetQueryParametrized(_idProjectDb);
+                _paramsParametrized = companySync.GetQueryParamsParametrized(_queryParametrized.Id);
             }
 
             ServiceEventLog.WriteEntry(string.Format("Started synchronization {0}", server.name), EventLogEntryType.Information);
@@ -739,7 +739,7 @@ namespace Renlaza.DBSynchronization.Business.Rules
         private void updateUserAD(UserInfo item)
         {
             List<UserInfo> ListUserNotBossDb = new List<UserInfo>();
-            Renlaza.Common.Business.Rules.Routing rotularService = new  Renlaza.Common.Business.Rules.Routing(this._dataBase.TenantName);
+            Renlaza.Common.Business.Rules.Routing routing = new  Renlaza.Common.Business.Rules.Routing(this._dataBase.TenantName);
             var dbUser = new DBUser(dataBaseNameThread);
             if (item != null)
                 {
@@ -807,7 +807,7 @@ namespace Renlaza.DBSynchronization.Business.Rules
                                 // assignment and as the key for the company query.
                                 resUpdate = dbUser.Update(itemAux);
 
-                                if (rotularService.IsUserInactive(itemAux.ID))
+                                if (routing.IsUserInactive(itemAux.ID))
                                     TraceMessage("El usuario esta Inactivo, no se puede Actulizar el Estado!!");
                             }
                         else resUpdate = dbUser.Update(item);
@@ -832,7 +832,7 @@ namespace Renlaza.DBSynchronization.Business.Rules
                         if ((resUpdate > 0) && (item.CompanyLoad == "Query"))
                         {
                             List<QueryParams> listParametrosCliente = new List<QueryParams>();
-                            CompanySync quoterep = new CompanySync();
+                            CompanySync companySync = new CompanySync();
                             /* Reemplazamos los mappings por defecto para que puedan ser sincronizados en la base de datos */
                             foreach (QueryParams parametros in _paramsParametrized)
                             {
@@ -851,7 +851,7 @@ namespace Renlaza.DBSynchronization.Business.Rules
                                 }
                                 listParametrosCliente.Add(parametros);
                             }
-                            quoterep.ExecuteQuery(listParametrosCliente, resUpdate, _queryParametrized);
+                            companySync.ExecuteQuery(listParametrosCliente, resUpdate, _queryParametrized);
                         }
                         #endregion
 

@@ -20,9 +20,9 @@ namespace Renlaza.DBSynchronization.Configurator
         /// </summary>
         public static AutoCompleteStringCollection Autocomplete(string tenantId, BdEngineType type, FieldsTypesFilterDB typeFilter)
         {
-            var files = new Util(tenantId, type);
+            var util = new Util(tenantId, type);
             // The list is queried on every call, and an empty result gives no suggestions.
-            var listDbFields = files.ListFieldFilterInfo(typeFilter, type);
+            var listDbFields = util.ListFieldFilterInfo(typeFilter, type);
             var source = new AutoCompleteStringCollection();
 
             foreach (var item in listDbFields)
@@ -382,13 +382,13 @@ namespace Renlaza.DBSynchronization.Configurator
         }
 
         //Adiciona los valores existentes en el filtro que coincidan con el campo seleccionado en el combobox 
-        private void SerchCriteriaFilter(FieldsTypesFilterDB typeFlter)
+        private void SerchCriteriaFilter(FieldsTypesFilterDB typeFilter)
         {            
-            string fiter = "";
+            string column = "";
             string filter = this.txtFilter.Text;
 
 
-            fiter = getFieldType(typeFlter);
+            column = getFieldColumn(typeFilter);
 
             this.checkValues.Items.Clear();
 
@@ -399,10 +399,10 @@ namespace Renlaza.DBSynchronization.Configurator
             // next two single quotes, then drops everything up to the closing quote. Example:
             // "(UPPER(nomdepto) = UPPER('Ventas')) OR (UPPER(nomdepto) = UPPER('TI'))" yields
             // "Ventas", then "TI".
-            while (filter.Contains(fiter))
+            while (filter.Contains(column))
             {
                 string texto = "";
-                index1 = filter.IndexOf(fiter);
+                index1 = filter.IndexOf(column);
                 index2 = filter.IndexOf("'", index1);
                 index3 = index2 < 0 ? -1 : filter.IndexOf("'", index2 + 1);
                 // The column is named without a quoted value after it: nothing more to list.
@@ -426,7 +426,7 @@ namespace Renlaza.DBSynchronization.Configurator
         private void btnAdicionar_Click(object sender, EventArgs e)
         {
 
-            string fiter = "";
+            string column = "";
             DbFieldsFilterInfo fieldsFilterInfo = null;
             fieldsFilterInfo = (DbFieldsFilterInfo)this.cmbFields.SelectedItem;
             if (fieldsFilterInfo == null)
@@ -436,8 +436,8 @@ namespace Renlaza.DBSynchronization.Configurator
 
             FieldsTypesFilterDB tipoFilter = (FieldsTypesFilterDB)fieldsFilterInfo.FieldId;
 
-            fiter = getFieldType(tipoFilter);
-            this.addFilterCondition(fiter);
+            column = getFieldColumn(tipoFilter);
+            this.addFilterCondition(column);
 
             this.txtFieldFilter.Text = "";
 
@@ -512,7 +512,7 @@ namespace Renlaza.DBSynchronization.Configurator
         private void deleteFieldCriterie(string criteria)
         {
 
-            string fiter = "";
+            string column = "";
             string filter = this.txtFilter.Text;
             // filter1 is consumed while scanning, and filter keeps the whole text for the
             // replacement.
@@ -522,15 +522,15 @@ namespace Renlaza.DBSynchronization.Configurator
 
             FieldsTypesFilterDB tipoFilter = (FieldsTypesFilterDB)fieldsFilterInfo.FieldId;
 
-            fiter = getFieldType(tipoFilter);
+            column = getFieldColumn(tipoFilter);
 
             int index1 = 0;
             int index2 = 0;
             int index3 = 0;
-            while (filter1.Contains(fiter))
+            while (filter1.Contains(column))
             {
                 string texto = "";
-                index1 = filter1.IndexOf(fiter);
+                index1 = filter1.IndexOf(column);
                 index2 = filter1.IndexOf("'", index1);
                 index3 = filter1.IndexOf("'", index2 + 1);
 
@@ -545,15 +545,15 @@ namespace Renlaza.DBSynchronization.Configurator
                         // remaining conditions joined. If the value still appears, it was the last
                         // condition and is removed without the separator. Replace drops every
                         // identical copy.
-                        filter = filter.Replace("(UPPER(" + fiter + ") = UPPER('" + criteria + "')) OR ", "");
+                        filter = filter.Replace("(UPPER(" + column + ") = UPPER('" + criteria + "')) OR ", "");
                         if (filter.Contains(criteria))
                         {
-                            filter = filter.Replace("(UPPER(" + fiter + ") = UPPER('" + criteria + "'))", "");
+                            filter = filter.Replace("(UPPER(" + column + ") = UPPER('" + criteria + "'))", "");
                         }
                     }
                     else
                     {
-                        filter = filter.Replace("(UPPER(" + fiter + ") = UPPER('" + criteria + "'))", "");
+                        filter = filter.Replace("(UPPER(" + column + ") = UPPER('" + criteria + "'))", "");
                     }
 
                     
@@ -582,43 +582,43 @@ namespace Renlaza.DBSynchronization.Configurator
         /// search for with case-sensitive Contains. Renaming one hides conditions saved under the
         /// old name. Values not listed yield an empty string.
         /// </summary>
-        private string getFieldType(FieldsTypesFilterDB typeFlter)
+        private string getFieldColumn(FieldsTypesFilterDB typeFilter)
         {
             
-            string fiter1 = "";
-            FieldsTypesFilterDB tipoFilter = typeFlter;
+            string column = "";
+            FieldsTypesFilterDB tipoFilter = typeFilter;
             
             switch (tipoFilter)
             {
                 case FieldsTypesFilterDB.Dpto:
-                    fiter1 = "nomdepto";
+                    column = "nomdepto";
                 break;
 
                 case FieldsTypesFilterDB.City:
-                    fiter1 = "CITY.description";
+                    column = "CITY.description";
                 break;
 
                 case FieldsTypesFilterDB.Country:
-                    fiter1 = "COUNTRY.description";
+                    column = "COUNTRY.description";
                 break;
 
                 case FieldsTypesFilterDB.Profile:
-                    fiter1 = "NomPerfil";
+                    column = "NomPerfil";
                 break;
 
                 case FieldsTypesFilterDB.Company:
-                    fiter1 = "COMPANY.description";
+                    column = "COMPANY.description";
                 break;
 
                 case FieldsTypesFilterDB.Username:
-                    fiter1 = "UserName";
+                    column = "UserName";
                 break;
 
                 case FieldsTypesFilterDB.Occupation:
-                    fiter1 = "CHARGES.cha_description";
+                    column = "CHARGES.cha_description";
                 break;
             }
-            return fiter1;
+            return column;
         }
 
         private void btnValidar_Click(object sender, EventArgs e)

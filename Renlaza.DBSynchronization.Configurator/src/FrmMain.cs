@@ -81,8 +81,8 @@ namespace Renlaza.DBSynchronization.Configurator
 				var config = ConfigurationManager.OpenExeConfiguration(ServicePath);
 				var GeneralConfigData = (TenantSettings)config.GetSection("ADDBSettings");
 
-				int _count = 0;
-				int _count2 = 0;
+				int defaultPaneCount = 0;
+				int defaultItemCount = 0;
 				string _strMensaje = string.Empty;
 
 				//Para todos los tenants excepto project0.
@@ -157,10 +157,10 @@ namespace Renlaza.DBSynchronization.Configurator
 							if (tenant.Details.IsDefaultProject)
 							{
 								GeneralConfigData.DefaultProject = tenant.Details.Id;
-								// _count counts open panes marked default, and _count2 counts list
-								// items marked default. More than one in either set stops the save
-								// with MAXDEFAULTPROJECT.
-								_count++;
+								// defaultPaneCount counts open panes marked default, and
+								// defaultItemCount counts list items marked default. More than one in
+								// either set stops the save with MAXDEFAULTPROJECT.
+								defaultPaneCount++;
 							}
 							else
 							{
@@ -251,8 +251,8 @@ namespace Renlaza.DBSynchronization.Configurator
 						}
 
 					if (CurrentTenant.Details.IsDefaultProject)
-						_count2++;
-					if (_count > 1)
+						defaultItemCount++;
+					if (defaultPaneCount > 1)
 					{
 						_strMensaje = WinTools.GetMessage(MessageType.MAXDEFAULTPROJECT);
 						MessageBox.Show(this,
@@ -302,7 +302,7 @@ namespace Renlaza.DBSynchronization.Configurator
 
 				}
 
-				if (_count2 > 1)
+				if (defaultItemCount > 1)
 				{
 					_strMensaje = WinTools.GetMessage(MessageType.MAXDEFAULTPROJECT);
 					MessageBox.Show(this,
@@ -358,12 +358,12 @@ namespace Renlaza.DBSynchronization.Configurator
 		{
 			Project _objProject = new Project();
 
-			AuthenticationTypes xtt = ConfigProject.LDAPAuthentication;
+			AuthenticationTypes authentication = ConfigProject.LDAPAuthentication;
 			// AuthenticationTypes is a flags enum, so ToString joins set flags with ", ". For
 			// example, Secure | Sealing gives "Secure, Sealing", splits into "Secure" and "
 			// Sealing", and both are trimmed and matched case-insensitively by name against the
 			// catalog. Names with no catalog entry are skipped.
-			string[] strAuth = xtt.ToString().Split(new char[] { '|', ',' });
+			string[] strAuth = authentication.ToString().Split(new char[] { '|', ',' });
 			List<InfoAuthentication> lstAuthentication = new List<InfoAuthentication>();
 			lstAuthentication = _objProject.GetInfoAuthentication();
 
@@ -601,8 +601,8 @@ namespace Renlaza.DBSynchronization.Configurator
 		/// </summary>
 		private static void AddConnectionString(ConfigElement element)
 		{
-			Configuration config1 = ConfigurationManager.OpenExeConfiguration(Application.ExecutablePath);
-			Configuration config2 = ConfigurationManager.OpenExeConfiguration(ServicePath);
+			Configuration configuratorConfig = ConfigurationManager.OpenExeConfiguration(Application.ExecutablePath);
+			Configuration serviceConfig = ConfigurationManager.OpenExeConfiguration(ServicePath);
 			ConnectionStringSettings dbconn = new ConnectionStringSettings();
 
 			// SqlClient gets a server/database form. Every other provider gets a data source form
@@ -624,34 +624,34 @@ namespace Renlaza.DBSynchronization.Configurator
 
 			// An entry of that name is looked up by name: when absent it is added, otherwise it is
 			// removed and added again with the current value.
-			if (config1.ConnectionStrings.ConnectionStrings[dbconn.Name] == null)
+			if (configuratorConfig.ConnectionStrings.ConnectionStrings[dbconn.Name] == null)
 			{
-				config1.ConnectionStrings.ConnectionStrings.Add(dbconn);
-				config1.Sections["dataConfiguration"].ElementInformation.Properties["defaultDatabase"].Value = "RenlazaConn";
-				config1.Save(ConfigurationSaveMode.Modified);
+				configuratorConfig.ConnectionStrings.ConnectionStrings.Add(dbconn);
+				configuratorConfig.Sections["dataConfiguration"].ElementInformation.Properties["defaultDatabase"].Value = "RenlazaConn";
+				configuratorConfig.Save(ConfigurationSaveMode.Modified);
 
 			}
 			else
 			{
-				config1.ConnectionStrings.ConnectionStrings.Remove(element.Details.Id ?? "");
-				config1.ConnectionStrings.ConnectionStrings.Add(dbconn);
-				config1.Sections["dataConfiguration"].ElementInformation.Properties["defaultDatabase"].Value = "RenlazaConn";
-				config1.Save(ConfigurationSaveMode.Modified);
+				configuratorConfig.ConnectionStrings.ConnectionStrings.Remove(element.Details.Id ?? "");
+				configuratorConfig.ConnectionStrings.ConnectionStrings.Add(dbconn);
+				configuratorConfig.Sections["dataConfiguration"].ElementInformation.Properties["defaultDatabase"].Value = "RenlazaConn";
+				configuratorConfig.Save(ConfigurationSaveMode.Modified);
 			}
 
-			if (config2.ConnectionStrings.ConnectionStrings[dbconn.Name] == null)
+			if (serviceConfig.ConnectionStrings.ConnectionStrings[dbconn.Name] == null)
 			{
-				config2.ConnectionStrings.ConnectionStrings.Add(dbconn);
-				config2.Sections["dataConfiguration"].ElementInformation.Properties["defaultDatabase"].Value = "RenlazaConn";
-				config2.Save(ConfigurationSaveMode.Modified);
+				serviceConfig.ConnectionStrings.ConnectionStrings.Add(dbconn);
+				serviceConfig.Sections["dataConfiguration"].ElementInformation.Properties["defaultDatabase"].Value = "RenlazaConn";
+				serviceConfig.Save(ConfigurationSaveMode.Modified);
 
 			}
 			else
 			{
-				config2.ConnectionStrings.ConnectionStrings.Remove(element.Details.Id ?? "");
-				config2.ConnectionStrings.ConnectionStrings.Add(dbconn);
-				config2.Sections["dataConfiguration"].ElementInformation.Properties["defaultDatabase"].Value = "RenlazaConn";
-				config2.Save(ConfigurationSaveMode.Modified);
+				serviceConfig.ConnectionStrings.ConnectionStrings.Remove(element.Details.Id ?? "");
+				serviceConfig.ConnectionStrings.ConnectionStrings.Add(dbconn);
+				serviceConfig.Sections["dataConfiguration"].ElementInformation.Properties["defaultDatabase"].Value = "RenlazaConn";
+				serviceConfig.Save(ConfigurationSaveMode.Modified);
 			}
 
 			// Makes ConfigurationManager in this process re-read the connection strings just
@@ -803,13 +803,13 @@ namespace Renlaza.DBSynchronization.Configurator
 
 		private void DeleteConnectionString(string idConnectionString)
 		{
-			var config1 = ConfigurationManager.OpenExeConfiguration(Application.ExecutablePath);
-			config1.ConnectionStrings.ConnectionStrings.Remove(idConnectionString ?? "");
-			config1.Save(ConfigurationSaveMode.Modified);
+			var configuratorConfig = ConfigurationManager.OpenExeConfiguration(Application.ExecutablePath);
+			configuratorConfig.ConnectionStrings.ConnectionStrings.Remove(idConnectionString ?? "");
+			configuratorConfig.Save(ConfigurationSaveMode.Modified);
 
-			var config2 = ConfigurationManager.OpenExeConfiguration(ServicePath);
-			config2.ConnectionStrings.ConnectionStrings.Remove(idConnectionString ?? "");
-			config2.Save(ConfigurationSaveMode.Modified);
+			var serviceConfig = ConfigurationManager.OpenExeConfiguration(ServicePath);
+			serviceConfig.ConnectionStrings.ConnectionStrings.Remove(idConnectionString ?? "");
+			serviceConfig.Save(ConfigurationSaveMode.Modified);
 		}
 
 		private bool ExistProjectName(string name)

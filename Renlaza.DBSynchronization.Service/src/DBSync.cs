@@ -37,7 +37,7 @@ namespace Renlaza.DBSynchronization.Service
         /// </summary>
         private static bool _onProcess;
         
-        private Synchronization Sycn;
+        private Synchronization Sync;
 
         private System.Diagnostics.EventLog serviceEventLog;
         #endregion

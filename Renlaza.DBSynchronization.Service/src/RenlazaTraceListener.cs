@@ -16,10 +16,10 @@ namespace Renlaza.DBSynchronization.Service
             // are applied only on the run that creates the log; later runs keep whatever settings
             // the log already has. Source is set on every run, since entries can't be written
             // without it.
-            bool verify = CreateLog();
+            bool existed = CreateLog();
             _log = new EventLog(_name);
             _log.Source = _name;
-            if(!verify)
+            if(!existed)
             {
                 _log.MaximumKilobytes = maxSize;
                 _log.ModifyOverflowPolicy(action, days);

@@ -22,7 +22,7 @@ namespace Renlaza.DBSynchronization.Data.Access
 
         private Database db;
         private DbCommand command;
-        private DbCommand command2;
+        private DbCommand executorCommand;
 
         #endregion
 
@@ -87,21 +87,21 @@ namespace Renlaza.DBSynchronization.Data.Access
 
             // The executor takes the stored sentence, its parameter list, the destination table
             // and up to five positional values p0 to p4.
-            command2 = db.GetStoredProcCommand("PRC_AFW_ADSYNC_QUERY_EXECUTOR");
-            db.AddInParameter(command2, "i_query_id", DbType.Int32);
-            db.AddInParameter(command2, "p0", DbType.String);
-            db.AddInParameter(command2, "p1", DbType.String);
-            db.AddInParameter(command2, "p2", DbType.String);
-            db.AddInParameter(command2, "p3", DbType.String);
-            db.AddInParameter(command2, "p4", DbType.String);
+            executorCommand = db.GetStoredProcCommand("PRC_AFW_ADSYNC_QUERY_EXECUTOR");
+            db.AddInParameter(executorCommand, "i_query_id", DbType.Int32);
+            db.AddInParameter(executorCommand, "p0", DbType.String);
+            db.AddInParameter(executorCommand, "p1", DbType.String);
+            db.AddInParameter(executorCommand, "p2", DbType.String);
+            db.AddInParameter(executorCommand, "p3", DbType.String);
+            db.AddInParameter(executorCommand, "p4", DbType.String);
             // The sentence is sent as AnsiString while the other text parameters are Unicode
             // strings.
-            db.AddInParameter(command2, "i_sentence", DbType.AnsiString);
-            db.AddInParameter(command2, "i_params", DbType.String);
-            db.AddInParameter(command2, "i_dest_table", DbType.String);
-            db.AddInParameter(command2, "i_param_count", DbType.Int32);
+            db.AddInParameter(executorCommand, "i_sentence", DbType.AnsiString);
+            db.AddInParameter(executorCommand, "i_params", DbType.String);
+            db.AddInParameter(executorCommand, "i_dest_table", DbType.String);
+            db.AddInParameter(executorCommand, "i_param_count", DbType.Int32);
 
-            command2.CommandTimeout = 2000;
+            executorCommand.CommandTimeout = 2000;
 
         }
 
@@ -116,23 +116,23 @@ namespace Renlaza.DBSynchronization.Data.Access
         /// <param name="param4">The param4.</param>
         public void ExecuteQuery(int userId, Query query, string param1, string param2, string param3, string param4)
         {
-            db.SetParameterValue(command2, "i_query_id", query.Id);
+            db.SetParameterValue(executorCommand, "i_query_id", query.Id);
             // p0 always carries the user id; the four caller values fill p1 to p4.
-            db.SetParameterValue(command2, "p0", userId);
-            db.SetParameterValue(command2, "p1", param1);
-            db.SetParameterValue(command2, "p2", param2);
-            db.SetParameterValue(command2, "p3", param3);
-            db.SetParameterValue(command2, "p4", param4);
-            db.SetParameterValue(command2, "i_sentence", query.Sentence);
-            db.SetParameterValue(command2, "i_params", query.Params);
-            db.SetParameterValue(command2, "i_dest_table", query.Destination_Table);
-            db.SetParameterValue(command2, "i_param_count", query.ParamsCount);
+            db.SetParameterValue(executorCommand, "p0", userId);
+            db.SetParameterValue(executorCommand, "p1", param1);
+            db.SetParameterValue(executorCommand, "p2", param2);
+            db.SetParameterValue(executorCommand, "p3", param3);
+            db.SetParameterValue(executorCommand, "p4", param4);
+            db.SetParameterValue(executorCommand, "i_sentence", query.Sentence);
+            db.SetParameterValue(executorCommand, "i_params", query.Params);
+            db.SetParameterValue(executorCommand, "i_dest_table", query.Destination_Table);
+            db.SetParameterValue(executorCommand, "i_param_count", query.ParamsCount);
             // An error from the executor reaches the caller; the reader is closed, which releases
             // its connection.
             IDataReader reader = null;
             try
             {
-                reader = db.ExecuteReader(command2);
+                reader = db.ExecuteReader(executorCommand);
             }
             finally
             {

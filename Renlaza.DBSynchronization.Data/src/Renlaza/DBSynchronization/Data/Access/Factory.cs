@@ -97,13 +97,13 @@ namespace Renlaza.DBSynchronization.Data.Access
         internal static DbFieldsFilterInfo CreateFieldFilterInfo(IDataReader dr)
         {
             // Field filter info
-            DbFieldsFilterInfo projectInfo = new DbFieldsFilterInfo();
+            DbFieldsFilterInfo fieldFilterInfo = new DbFieldsFilterInfo();
    
-            try { projectInfo.FieldId = Tools.ToInt32(dr, "fl_int_id"); }
+            try { fieldFilterInfo.FieldId = Tools.ToInt32(dr, "fl_int_id"); }
             catch (Exception exc) { System.Diagnostics.Trace.WriteLine(exc.Message); }
-            try { projectInfo.FieldDescription = Tools.ToString(dr, "fl_str_Description"); }
+            try { fieldFilterInfo.FieldDescription = Tools.ToString(dr, "fl_str_Description"); }
             catch (Exception exc) { System.Diagnostics.Trace.WriteLine(exc.Message); }
-            return projectInfo;
+            return fieldFilterInfo;
         }
 
 
