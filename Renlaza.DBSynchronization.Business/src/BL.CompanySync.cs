@@ -42,9 +42,8 @@ namespace Renlaza.DBSynchronization.Business.Rules {
             // This local variable hides the class field, so the vendor list comes from the ASDK
             // rules layer and not from the sync data access layer.
             Renlaza.ASDK.Business.Rules.Vendor module = new Renlaza.ASDK.Business.Rules.Vendor();
-            List<Renlaza.ASDK.Common.Entities.Vendor> vendors = new List<Renlaza.ASDK.Common.Entities.Vendor>();
             // The argument 1 is passed on unchanged to ListVendor.
-            vendors = module.ListVendor(1);
+            List<Renlaza.ASDK.Common.Entities.Vendor> vendors = module.ListVendor(1);
             foreach (Renlaza.ASDK.Common.Entities.Vendor item in vendors) {
                 ComboValue comboValue = new ComboValue();
                 comboValue.Id = item.VendorId;
@@ -61,9 +60,7 @@ namespace Renlaza.DBSynchronization.Business.Rules {
         /// Obtiene la consultas que existen en la base de datos
         /// </summary>
         public Query GetQuery(int project_Id) {
-            Query query = new Query();
-            query = module.GetConfigQuery(project_Id);
-            return query;
+            return module.GetConfigQuery(project_Id);
         }
 
         /// <summary>
@@ -94,18 +91,14 @@ namespace Renlaza.DBSynchronization.Business.Rules {
         /// Obtiene la consulta que aun no se ha parametrisado para ver si hay que parametrisarla o no
         /// </summary>
         public Query GetQueryParametrized(int project_Id) {
-            Query query = new Query();
-            query= module.GetQueryParametrized(project_Id);
-            return query;
+            return module.GetQueryParametrized(project_Id);
         }
 
         /// <summary>
         /// Obiene una lista con los valores de la consulta que se ingresaron
         /// </summary>
         public List<QueryParams> GetQueryParams(int queryId) {
-            List<QueryParams> list = new List<QueryParams>();
-            list = module.GetConfigQueryParams(queryId);
-            return list;
+            return module.GetConfigQueryParams(queryId);
         }
 
         /// <summary>
@@ -113,18 +106,14 @@ namespace Renlaza.DBSynchronization.Business.Rules {
         /// sin parametrizar para revisar si hay que parametrizarlos o no
         /// </summary>
         public List<QueryParams> GetQueryParamsParametrized(int queryId) {
-            List<QueryParams> list = new List<QueryParams>();
-            list = module.GetQueryParamsParametrized(queryId);
-            return list;
+            return module.GetQueryParamsParametrized(queryId);
         }
 
         /// <summary>
         /// adiciona una consulta
         /// </summary>
         public int AddQuery(Query query) {
-            int key=0;
-            key = module.AddQuery(query);
-            return key;
+            return module.AddQuery(query);
         }
 
         /// <summary>

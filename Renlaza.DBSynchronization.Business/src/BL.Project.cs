@@ -58,29 +58,23 @@ namespace Renlaza.DBSynchronization.Business.Rules {
                 }
                 // The child lists are looked up by IdProjectDb, the database key, and not by Id,
                 // which is what DefaultProject stores.
-                List<ConectionSerFilt> servers = new List<ConectionSerFilt>();
-                servers = this.module.GetConectionSerFilt(project.IdProjectDb);
+                List<ConectionSerFilt> servers = this.module.GetConectionSerFilt(project.IdProjectDb);
                 for (int i = 0; i < servers.Count; i++) {
                     project.ServerFilter.Add(servers[i]);
                 }
-                List<InfoAuthentication> infoAuth = new List<InfoAuthentication>();
-                infoAuth=this.module.GetAuthentication(project.IdProjectDb);
-                AuthenticationTypes typeAuth;
+                List<InfoAuthentication> infoAuth = this.module.GetAuthentication(project.IdProjectDb);
                 // All the sign-in option rows for the project are OR-ed into one
                 // AuthenticationTypes flag set. No rows gives AuthenticationTypes.None.
-                typeAuth = GetTypeAuthentication(infoAuth);
-                project.LDAPAuthentication = typeAuth;
+                project.LDAPAuthentication = GetTypeAuthentication(infoAuth);
                 //configura los asincronizady par ausuarios nuevos
-                List<ProjectsConfig> asdks = new List<ProjectsConfig>();
                 // Only Value is copied into the new ProjectsConfig, so any other fields from the
                 // stored rows are not carried over.
-                asdks=module.GetAsProjectsForNewUsers(project.IdProjectDb);
+                List<ProjectsConfig> asdks = module.GetAsProjectsForNewUsers(project.IdProjectDb);
                 for (int i = 0; i < asdks.Count; i++) {
                     project.Projects.Add(new ProjectsConfig(asdks[i].Value));
                 }
                 //configura los mappings de los proyectos
-                List<MappingsInfo> maping = new List<MappingsInfo>();
-                maping=module.GetMappings(project.IdProjectDb);
+                List<MappingsInfo> maping = module.GetMappings(project.IdProjectDb);
                 for (int i = 0; i < maping.Count; i++) {
                     // The index is passed rather than the item, so GetTypeMapping reads the same
                     // row the loop is on.

@@ -81,8 +81,7 @@ namespace Renlaza.DBSynchronization.Business.Rules
             _strPath = _strPath.Substring(8);
             Configuration config = ConfigurationManager.OpenExeConfiguration(_strPath);
 
-                ConnectionStringSettings connString =
-                    new ConnectionStringSettings();
+                ConnectionStringSettings connString;
                 if (connectionDb.Provider == "System.Data.SqlClient")
                 connString = new ConnectionStringSettings(tenant.Id ?? "",
                    "server=" + connectionDb.Server + "; database=" + connectionDb.Database + "; user id=" + connectionDb.UserName
@@ -352,8 +351,7 @@ namespace Renlaza.DBSynchronization.Business.Rules
 
         private UserInfo UpdateUser(UserInfo dbUser, UserInfo item)
         {
-            UserInfo user = new UserInfo();
-            user = dbUser;
+            UserInfo user = dbUser;
             bool res = false;
             // When the GUID is not mapped, a non-empty stored GUID is kept, and the directory
             // value is used only to fill an empty one.
@@ -619,9 +617,7 @@ namespace Renlaza.DBSynchronization.Business.Rules
             ADUser adUser = new ADUser(_config.Id,_config.LDAPAuthentication, ToServFilter(_config.ServerFilter), _config.Domain, _config.PageSize, _config.UserName, _config.Password, _config.DefaultUserPath, ToMappings(_config.Mappings), _config.Port, _config.AlternativeMethod, _config.SSL);
             if (_alternativeMethod)
             {
-                List<SearchResponse> searchResultCollections;
-
-                searchResultCollections = adUser.ConnectionAlternativeMethod(server);
+                List<SearchResponse> searchResultCollections = adUser.ConnectionAlternativeMethod(server);
 
                 int con = 0;
                 // The record counter restarts for each server. The per-entry increment is atomic,
@@ -693,12 +689,9 @@ namespace Renlaza.DBSynchronization.Business.Rules
                     var adUser = new ADUser(_config.Id, _config.LDAPAuthentication, ToServFilter(_config.ServerFilter), _config.Domain, _config.PageSize, _config.UserName, _config.Password, _config.DefaultUserPath, ToMappings(_config.Mappings), _config.Port, _config.AlternativeMethod, _config.SSL);
 
                     TraceMessage(string.Format("[{0}] Registro número {1}", Thread.CurrentThread.ManagedThreadId, Interlocked.Increment(ref AllRecords)));
-                    UserInfo user = null;
-                    SearchResultEntry entryUserResult = null;
                     SearchResultEntry entryBossResult = null;
                     //Si el query fue correcto
-                    entryUserResult = result;
-                    user = adUser.FillUserInfoAlternativeMethod(entryUserResult);
+                    UserInfo user = adUser.FillUserInfoAlternativeMethod(result);
                     if (!string.IsNullOrEmpty(user.InmediateBoss))
                     {
                         //Busqueda exacta con el  query.
@@ -862,7 +855,7 @@ namespace Renlaza.DBSynchronization.Business.Rules
                     }
                     /* proceso de insertar los usuarios que no tiene jefes */
                     ActiveDirectoryToDatabaseUserNotBoss(ListUserNotBossDb);
-                    ListUserNotBossDb.Clear(); ;
+                    ListUserNotBossDb.Clear();
                 }
         }
     }

@@ -317,43 +317,40 @@ namespace Renlaza.DBSynchronization.Configurator
             this.cmbFields.DisplayMember = "FieldDescription";
             this.cmbFields.ValueMember = "FieldId";
             this.cmbFields.Text = "";
-            DbFieldsFilterInfo info = null;
-
-            info = new DbFieldsFilterInfo();
-            // FieldId is cast straight to FieldsTypesFilterDB, so each number must match that
-            // enum's value for the field named by its description. The order here only sets the
-            // display order.
-            info.FieldId = 0;
+            DbFieldsFilterInfo info = new DbFieldsFilterInfo();
+            // FieldId is cast straight back to FieldsTypesFilterDB, so it holds that enum's value
+            // for the field named by its description. The order here only sets the display order.
+            info.FieldId = (int)FieldsTypesFilterDB.Dpto;
             info.FieldDescription = resources.GetString("Departamento");
             this.cmbFields.Items.Add(info);
 
             info = new DbFieldsFilterInfo();
-            info.FieldId = 1;
+            info.FieldId = (int)FieldsTypesFilterDB.Country;
             info.FieldDescription = resources.GetString("Pais");
             this.cmbFields.Items.Add(info);
 
             info = new DbFieldsFilterInfo();
-            info.FieldId = 2;
+            info.FieldId = (int)FieldsTypesFilterDB.City;
             info.FieldDescription = resources.GetString("Ciudad");
             this.cmbFields.Items.Add(info);
 
             info = new DbFieldsFilterInfo();
-            info.FieldId = 3;
+            info.FieldId = (int)FieldsTypesFilterDB.Company;
             info.FieldDescription = resources.GetString("Compania");
             this.cmbFields.Items.Add(info);
 
             info = new DbFieldsFilterInfo();
-            info.FieldId = 4;
+            info.FieldId = (int)FieldsTypesFilterDB.Occupation;
             info.FieldDescription = resources.GetString("Cargo");
             this.cmbFields.Items.Add(info);
 
             info = new DbFieldsFilterInfo();
-            info.FieldId = 5;
+            info.FieldId = (int)FieldsTypesFilterDB.Profile;
             info.FieldDescription = resources.GetString("Perfil");
             this.cmbFields.Items.Add(info);
 
             info = new DbFieldsFilterInfo();
-            info.FieldId = 6;
+            info.FieldId = (int)FieldsTypesFilterDB.Username;
             info.FieldDescription = resources.GetString("Usuario");
             this.cmbFields.Items.Add(info);
 
@@ -362,8 +359,7 @@ namespace Renlaza.DBSynchronization.Configurator
 
         private void cmbFields_SelectedIndexChanged(object sender, EventArgs e)
         {
-            DbFieldsFilterInfo fieldsFilterInfo = null;
-            fieldsFilterInfo = (DbFieldsFilterInfo)this.cmbFields.SelectedItem;
+            DbFieldsFilterInfo fieldsFilterInfo = (DbFieldsFilterInfo)this.cmbFields.SelectedItem;
             
             FieldsTypesFilterDB tipoFilter = (FieldsTypesFilterDB)fieldsFilterInfo.FieldId;
 
@@ -384,11 +380,10 @@ namespace Renlaza.DBSynchronization.Configurator
         //Adiciona los valores existentes en el filtro que coincidan con el campo seleccionado en el combobox 
         private void SerchCriteriaFilter(FieldsTypesFilterDB typeFilter)
         {            
-            string column = "";
             string filter = this.txtFilter.Text;
 
 
-            column = getFieldColumn(typeFilter);
+            string column = getFieldColumn(typeFilter);
 
             this.checkValues.Items.Clear();
 
@@ -426,9 +421,7 @@ namespace Renlaza.DBSynchronization.Configurator
         private void btnAdicionar_Click(object sender, EventArgs e)
         {
 
-            string column = "";
-            DbFieldsFilterInfo fieldsFilterInfo = null;
-            fieldsFilterInfo = (DbFieldsFilterInfo)this.cmbFields.SelectedItem;
+            DbFieldsFilterInfo fieldsFilterInfo = (DbFieldsFilterInfo)this.cmbFields.SelectedItem;
             if (fieldsFilterInfo == null)
             {
                 return;
@@ -436,7 +429,7 @@ namespace Renlaza.DBSynchronization.Configurator
 
             FieldsTypesFilterDB tipoFilter = (FieldsTypesFilterDB)fieldsFilterInfo.FieldId;
 
-            column = getFieldColumn(tipoFilter);
+            string column = getFieldColumn(tipoFilter);
             this.addFilterCondition(column);
 
             this.txtFieldFilter.Text = "";
@@ -512,17 +505,15 @@ namespace Renlaza.DBSynchronization.Configurator
         private void deleteFieldCriterie(string criteria)
         {
 
-            string column = "";
             string filter = this.txtFilter.Text;
             // filter1 is consumed while scanning, and filter keeps the whole text for the
             // replacement.
             string filter1 = this.txtFilter.Text;
-            DbFieldsFilterInfo fieldsFilterInfo = null;
-            fieldsFilterInfo = (DbFieldsFilterInfo)this.cmbFields.SelectedItem;
+            DbFieldsFilterInfo fieldsFilterInfo = (DbFieldsFilterInfo)this.cmbFields.SelectedItem;
 
             FieldsTypesFilterDB tipoFilter = (FieldsTypesFilterDB)fieldsFilterInfo.FieldId;
 
-            column = getFieldColumn(tipoFilter);
+            string column = getFieldColumn(tipoFilter);
 
             int index1 = 0;
             int index2 = 0;
@@ -586,9 +577,8 @@ namespace Renlaza.DBSynchronization.Configurator
         {
             
             string column = "";
-            FieldsTypesFilterDB tipoFilter = typeFilter;
             
-            switch (tipoFilter)
+            switch (typeFilter)
             {
                 case FieldsTypesFilterDB.Dpto:
                     column = "nomdepto";

@@ -317,10 +317,9 @@ namespace Renlaza.DBSynchronization.Configurator
 				for (int i = 0; i < lstProjects.Items.Count; i++)
 				{
 					ConfigElement element = (ConfigElement)lstProjects.Items[i].Tag;
-					TenantConfigSection configSection = new TenantConfigSection();
-					// configSection is made to refer to element.Details, so IsEncrypt is set on
-					// the tenant's own details and the new instance above is discarded.
-					configSection = element.Details;
+					// configSection refers to element.Details, so IsEncrypt is set on the tenant's
+					// own details.
+					TenantConfigSection configSection = element.Details;
 					configSection.IsEncrypt = true;
 
 					//Save Connection
@@ -364,8 +363,7 @@ namespace Renlaza.DBSynchronization.Configurator
 			// Sealing", and both are trimmed and matched case-insensitively by name against the
 			// catalog. Names with no catalog entry are skipped.
 			string[] strAuth = authentication.ToString().Split(new char[] { '|', ',' });
-			List<InfoAuthentication> lstAuthentication = new List<InfoAuthentication>();
-			lstAuthentication = _objProject.GetInfoAuthentication();
+			List<InfoAuthentication> lstAuthentication = _objProject.GetInfoAuthentication();
 
 			// Existing authentication rows for the project are removed before the current set is
 			// inserted. The same delete-then-insert pattern applies to the connection string,
@@ -376,7 +374,7 @@ namespace Renlaza.DBSynchronization.Configurator
 			{
 				int IdConf = -1;
 
-				var InfoAuth = lstAuthentication.Find(z => z.Name.Trim().ToUpper() == strAuth[x].ToString().Trim().ToUpper());
+				var InfoAuth = lstAuthentication.Find(z => z.Name.Trim().ToUpper() == strAuth[x].Trim().ToUpper());
 
 
 				if (InfoAuth != null)
@@ -416,8 +414,7 @@ namespace Renlaza.DBSynchronization.Configurator
 			}
 
             //SET MAPPINGS
-            List<MappingsInfo> lstMappingsType = new List<MappingsInfo>();
-            lstMappingsType = _objProject.GetInfoMappings();
+            List<MappingsInfo> lstMappingsType = _objProject.GetInfoMappings();
 
             for (int x = 0; x < ConfigProject.Mappings.Items.Count; x++)
             {
@@ -603,21 +600,21 @@ namespace Renlaza.DBSynchronization.Configurator
 		{
 			Configuration configuratorConfig = ConfigurationManager.OpenExeConfiguration(Application.ExecutablePath);
 			Configuration serviceConfig = ConfigurationManager.OpenExeConfiguration(ServicePath);
-			ConnectionStringSettings dbconn = new ConnectionStringSettings();
+			ConnectionStringSettings dbconn;
 
 			// SqlClient gets a server/database form. Every other provider gets a data source form
 			// with no database part.
 			if (element.Connection.Provider == "System.Data.SqlClient")
 			{
 				dbconn = new ConnectionStringSettings(element.Details.Id ?? "",
-					String.Concat("server=" + element.Connection.Server + "; database=" + element.Connection.Database + "; user id=" + element.Connection.UserName + "; password=" + element.Connection.Password),
+					"server=" + element.Connection.Server + "; database=" + element.Connection.Database + "; user id=" + element.Connection.UserName + "; password=" + element.Connection.Password,
 					element.Connection.Provider ?? "");
 
 			}
 			else
 			{
 				dbconn = new ConnectionStringSettings(element.Details.Id ?? "",
-					String.Concat("data source=" + element.Connection.Server + "; Persist Security Info=True; user id=" + element.Connection.UserName + "; password=" + element.Connection.Password),
+					"data source=" + element.Connection.Server + "; Persist Security Info=True; user id=" + element.Connection.UserName + "; password=" + element.Connection.Password,
 					element.Connection.Provider ?? "");
 
 			}
@@ -857,11 +854,8 @@ namespace Renlaza.DBSynchronization.Configurator
 		/// </summary>
 		private DataBaseConnectionInfo GetDataBaseConn(ConnectionStringSettings databaseSection)
 		{
-			DataBaseConnectionInfo dbConnection = null;
-
 			// A null databaseSection throws here.
-			dbConnection = new DataBaseConnectionInfo(databaseSection.ConnectionString, databaseSection.ProviderName);
-			return dbConnection;
+			return new DataBaseConnectionInfo(databaseSection.ConnectionString, databaseSection.ProviderName);
 		}
 
 		#region Service Status
@@ -928,10 +922,9 @@ namespace Renlaza.DBSynchronization.Configurator
 			{
 				ListViewItem item = new ListViewItem();
 				ConfigElement element = new ConfigElement();
-				ConnectionStringSettings connection = new ConnectionStringSettings();
 				CompanySync companySync = new CompanySync();                    
 
-				connection = objProject.GetConnectionString(document.IdProjectDb);
+				ConnectionStringSettings connection = objProject.GetConnectionString(document.IdProjectDb);
 
 				element.Connection = GetDataBaseConn(connection);
 				element.Details = document;

@@ -1576,8 +1576,7 @@ namespace Renlaza.DBSynchronization.Configurator
                 configElement.Details.Mappings.Clear();
 
                 {
-                            MappingInfo mapping = null;
-                            mapping = new MappingInfo(RenlazaFieldType.LoginUser, this.txtMappingUserName.Text);
+                            MappingInfo mapping = new MappingInfo(RenlazaFieldType.LoginUser, this.txtMappingUserName.Text);
                             configElement.Details.Mappings.Add(mapping);
                             mapping = new MappingInfo(RenlazaFieldType.Email, this.txtEmail.Text);
                             configElement.Details.Mappings.Add(mapping);
@@ -1694,7 +1693,6 @@ namespace Renlaza.DBSynchronization.Configurator
                 {
                     try
                     {
-                        decriptPassword = "";
                         decriptPassword = EncriptorFactory.Decript(value.Details.DefaultPassword);
                         this.txtDefaultPassword.Text = decriptPassword;
                     }
@@ -2140,9 +2138,7 @@ namespace Renlaza.DBSynchronization.Configurator
 
         public void DisableButtons(string value, int? select)
         {
-            string result = value;
-
-            switch (result)
+            switch (value)
             {
                 case "SyncedCompany":
                     comboBox1.Visible = false;
@@ -2216,16 +2212,14 @@ namespace Renlaza.DBSynchronization.Configurator
 
             if (lstQueryParams.Count <= 0)
             {
-                string message = string.Empty;
-                message = WinTools.GetMessage(MessageType.MsjRequiresParams);
+                string message = WinTools.GetMessage(MessageType.MsjRequiresParams);
                 MessageBox.Show(this, message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
 
             if (lstQueryParams.Count > 4)
             {
-                string message = string.Empty;
-                message = WinTools.GetMessage(MessageType.MsjMaxParams);
+                string message = WinTools.GetMessage(MessageType.MsjMaxParams);
                 MessageBox.Show(this, message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }

@@ -216,18 +216,15 @@ namespace Renlaza.DBSynchronization.Service
         {
             try
             {
-                Synchronization proc = null;
-
                 string lastDate = this.LoadProcessingDate(itemTenant.Id);
 
                 Project proAdmin = new Project();
 
-                ConnectionStringSettings databaseSection = new ConnectionStringSettings();
-                databaseSection = proAdmin.GetConnectionString(itemTenant.IdProjectDb);
+                ConnectionStringSettings databaseSection = proAdmin.GetConnectionString(itemTenant.IdProjectDb);
 
                 DataBaseConnectionInfo provider = GetDataBaseConn(databaseSection);
 
-                proc = new Synchronization(itemTenant, provider);
+                Synchronization proc = new Synchronization(itemTenant, provider);
                 // The tenant goes on from the date of its last run, kept in its .date file.
                 proc.SetLastDate(lastDate);
                 // When a run ends, the tenant's date is written to its .date file.
@@ -244,9 +241,7 @@ namespace Renlaza.DBSynchronization.Service
         }
         private DataBaseConnectionInfo GetDataBaseConn(ConnectionStringSettings databaseSection)
         {
-            DataBaseConnectionInfo infoResult = null;
-            infoResult = new DataBaseConnectionInfo(databaseSection.ConnectionString, databaseSection.ProviderName);
-            return infoResult;
+            return new DataBaseConnectionInfo(databaseSection.ConnectionString, databaseSection.ProviderName);
         }
         /// <summary>
         /// Returns the file text, or an empty string when the file is missing or cannot be read.

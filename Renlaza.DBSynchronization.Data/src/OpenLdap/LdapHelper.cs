@@ -91,8 +91,7 @@ namespace OpenLdap
                         0];
 
                     // The last page has an empty cookie, so its length is traced, not its first byte.
-                    Trace.WriteLine(string.Format("Cookie registrada en el systema {0}", ((PageResultResponseControl)searchResponse.Controls[
-                       0]).Cookie.Length));
+                    Trace.WriteLine(string.Format("Cookie registrada en el systema {0}", pageResultResponseControl.Cookie.Length));
                 }
                 catch (Exception ex)
                 {
@@ -126,8 +125,7 @@ namespace OpenLdap
                     attributesList.Add(attr); 
                 }
             }
-            attributesToLoad = attributesList.ToArray();
-            return attributesToLoad;
+            return attributesList.ToArray();
         }
         /// <summary>
         /// Reads every page into memory at a fixed size of 10000 and ignores the page size given to

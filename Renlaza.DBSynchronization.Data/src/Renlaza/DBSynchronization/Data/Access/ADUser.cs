@@ -242,8 +242,6 @@ namespace Renlaza.DBSynchronization.Data.Access
             List<SearchResponse> response = null;
             try
             {
-                var server = (this._domain);
-                var servidor = (directory.name);
                 int puerto;
                 if (this._port == string.Empty)
                 {
@@ -256,11 +254,8 @@ namespace Renlaza.DBSynchronization.Data.Access
                 {
                     puerto = int.Parse(this._port);
                 }
-                var user = (this._user);
-                var Password = (this._password);
-                var paginado = (this._pageSize);
-                using (OpenLdap.LdapHelper ldap_helper = new OpenLdap.LdapHelper(server, servidor, puerto, AuthType.Basic
-                    , user, Password, paginado,this._ssl))
+                using (OpenLdap.LdapHelper ldap_helper = new OpenLdap.LdapHelper(this._domain, directory.name, puerto, AuthType.Basic
+                    , this._user, this._password, this._pageSize,this._ssl))
 
                     
                 {
@@ -364,7 +359,7 @@ namespace Renlaza.DBSynchronization.Data.Access
         public void UpdateUser(UserInfo dbUser)
         {
 
-            int NORMAL_ACCOUNT = 0x0200;
+            int NORMAL_ACCOUNT = (int)AccountStatus.NORMAL_ACCOUNT;
             // New accounts combine these flags: no ADS_UF_PASSWD_NOTREQD, so they need a password.
             // Existing accounts keep their flags except for the disable bit.
             int PWD_NOTREQD = 0;
@@ -513,7 +508,6 @@ namespace Renlaza.DBSynchronization.Data.Access
             if (user.Attributes[GetMapping(RenlazaFieldType.Guid)] != null)
             {
                 u.Guid = this.GetValueProperty(user, GetMapping(RenlazaFieldType.Guid));
-                var guid = this.GetValueProperty(user, GetMapping(RenlazaFieldType.Guid));
         }
             if (user.Attributes[GetMapping(RenlazaFieldType.Login)] != null)
             {
@@ -634,9 +628,7 @@ namespace Renlaza.DBSynchronization.Data.Access
                     if (type.ToLower() == "objectguid" && user.Attributes[type][0] is byte[])
                     {
                         byte[] guid = (byte[])user.Attributes["objectguid"][0];
-                        Guid g = new Guid(guid);
-                        string str = g.ToString();
-                        value = str;
+                        value = new Guid(guid).ToString();
                     }
 
                     else
@@ -1156,15 +1148,15 @@ namespace Renlaza.DBSynchronization.Data.Access
         private void DisableAccount(DirectoryEntry user)
         {
 
-            int exponent = Convert.ToInt32(user.Properties["userAccountControl"].Value.ToString());
+            int accountControl = Convert.ToInt32(user.Properties["userAccountControl"].Value.ToString());
             // Only the disable bit 0x2 is tested, and the commit is skipped when it is already
             // set.
-            int expo = exponent & 0x2;
-            if (expo != ADS_UF_ACCOUNTDISABLE)
+            int disabled = accountControl & ADS_UF_ACCOUNTDISABLE;
+            if (disabled != ADS_UF_ACCOUNTDISABLE)
             {
                 // OR sets the disable bit and keeps every other flag. For example, 0x0200 (512)
                 // becomes 0x0202 (514). The value is written as text, as the directory returns it.
-                user.Properties["userAccountControl"].Value = (exponent | 0x002).ToString();
+                user.Properties["userAccountControl"].Value = (accountControl | ADS_UF_ACCOUNTDISABLE).ToString();
                 user.CommitChanges();
             }
         }
@@ -1177,15 +1169,15 @@ namespace Renlaza.DBSynchronization.Data.Access
             // userAccountControl is read as text and converted, so the value must be present and
             // numeric. Otherwise the exception reaches the caller's catch in
             // UpdateUserDirectoryEntry.
-            int exponent = Convert.ToInt32(user.Properties["userAccountControl"].Value.ToString());
-            int expo = exponent & 0x2;
+            int accountControl = Convert.ToInt32(user.Properties["userAccountControl"].Value.ToString());
+            int disabled = accountControl & ADS_UF_ACCOUNTDISABLE;
 
             // XOR clears the bit only because this branch runs when the bit is set. For example,
             // 0x0202 (514) becomes 0x0200 (512). Without the check, XOR would disable an enabled
             // account.
-            if (expo == ADS_UF_ACCOUNTDISABLE)
+            if (disabled == ADS_UF_ACCOUNTDISABLE)
             {
-                user.Properties["userAccountControl"].Value = (exponent ^ 0x0002).ToString();
+                user.Properties["userAccountControl"].Value = (accountControl ^ ADS_UF_ACCOUNTDISABLE).ToString();
                 user.CommitChanges();
             }
         }
@@ -1226,18 +1218,12 @@ namespace Renlaza.DBSynchronization.Data.Access
         private SearchResultEntry CreateDirectoryEntryAlternativeMethod(string adPath, AuthenticationTypes aType, string filter)
         {
             SearchResultEntry response = null;
-            var server = (this._domain);
-            var servidor = (adPath);
             // Unlike ConnectionAlternativeMethod, a null port is also treated as empty and falls
             // back to 636.
             var puerto = string.IsNullOrEmpty(this._port) ? 636 : int.Parse(this._port);
-            var user = (this._user);
-            var Password = (this._password);
-            var paginado = (this._pageSize);
-            using (OpenLdap.LdapHelper ldap_helper = new OpenLdap.LdapHelper(server, servidor, puerto, AuthType.Basic, user, Password, paginado,this._ssl))
+            using (OpenLdap.LdapHelper ldap_helper = new OpenLdap.LdapHelper(this._domain, adPath, puerto, AuthType.Basic, this._user, this._password, this._pageSize,this._ssl))
             {
 
-                var filtro = (filter);
                 // This list has no "ou" and no WorkPlaceActive, unlike the list in
                 // ConnectionAlternativeMethod. Entries found here therefore do not carry those
                 // attributes.
@@ -1262,7 +1248,7 @@ namespace Renlaza.DBSynchronization.Data.Access
                     , this.GetMapping(RenlazaFieldType.InmediateBoss)
                     , this.GetMapping(RenlazaFieldType.NumberId)
                 };
-                var data = ldap_helper.PagedSearch(filtro, attributes);
+                var data = ldap_helper.PagedSearch(filter, attributes);
 
                 // Every page and entry is walked, and only the last entry seen is kept. With no
                 // match, the result is null.

@@ -145,11 +145,9 @@ namespace Renlaza.DBSynchronization.Data.Access
 
             try
             {
-                UserInfo u = null;
                 while (reader.Read())
                 {
-                    u = Factory.CreateUserInfo(reader);
-                    users.Add(u);
+                    users.Add(Factory.CreateUserInfo(reader));
                 }
             }
             catch (Exception ex)
@@ -302,11 +300,9 @@ namespace Renlaza.DBSynchronization.Data.Access
 
             try
             {
-                ProfileInfo profile = null;
                 while (reader.Read())
                 {
-                    profile = Factory.CreateProfileInfo(reader);
-                    profiles.Add(profile);
+                    profiles.Add(Factory.CreateProfileInfo(reader));
                 }
             }
             catch (Exception ex)
@@ -334,7 +330,6 @@ namespace Renlaza.DBSynchronization.Data.Access
             _db.SetParameterValue(_cmdSync, "i_option", 'C');
 
             IDataReader reader = null;
-            ProjectInfo project = null;
             List<ProjectInfo> projects = new List<ProjectInfo>();
 
             try
@@ -342,8 +337,7 @@ namespace Renlaza.DBSynchronization.Data.Access
                 reader = _db.ExecuteReader(_cmdSync);
                 while (reader.Read())
                 {
-                    project = Factory.CreateProjectInfo(reader);
-                    projects.Add(project);
+                    projects.Add(Factory.CreateProjectInfo(reader));
                 }
             }
             catch (Exception ex)

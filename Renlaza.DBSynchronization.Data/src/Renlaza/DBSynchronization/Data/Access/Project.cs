@@ -122,7 +122,6 @@ namespace Renlaza.DBSynchronization.Data.Access
             // per row.
             IDataReader reader = null;
             List<TenantConfigSection> ans = new List<TenantConfigSection>();
-            TenantConfigSection ConfigProject = new TenantConfigSection();
 
             db.SetParameterValue(command, "i_operation", 'S');
             db.SetParameterValue(command, "i_option", 'A');
@@ -134,8 +133,7 @@ namespace Renlaza.DBSynchronization.Data.Access
 
                 while (reader.Read())
                 {
-                    ConfigProject = ConstructGet(reader);
-                    ans.Add(ConfigProject);
+                    ans.Add(ConstructGet(reader));
                 }
 
             }
@@ -159,7 +157,6 @@ namespace Renlaza.DBSynchronization.Data.Access
         {
             // Reads the authentication entries linked to one project, through 'S' / 'B'.
             List<InfoAuthentication> ans = new List<InfoAuthentication>();
-            InfoAuthentication info = new InfoAuthentication();
 
 
             IDataReader reader = null;
@@ -176,8 +173,7 @@ namespace Renlaza.DBSynchronization.Data.Access
 
                 while (reader.Read())
                 {
-                    info = ConstructGetInfoAuthentication(reader);
-                    ans.Add(info);
+                    ans.Add(ConstructGetInfoAuthentication(reader));
                 }
             }
             finally
@@ -199,7 +195,6 @@ namespace Renlaza.DBSynchronization.Data.Access
             // caught here; they reach the caller after the reader is closed.
             IDataReader reader = null;
             List<ConectionSerFilt> ans = new List<ConectionSerFilt>();
-            ConectionSerFilt connection = new ConectionSerFilt();
 
             db.SetParameterValue(command, "i_operation", 'S');
             db.SetParameterValue(command, "i_option", 'C');
@@ -211,8 +206,7 @@ namespace Renlaza.DBSynchronization.Data.Access
 
                 while (reader.Read())
                 {
-                    connection = ConstructGetConectionSerFilt(reader);
-                    ans.Add(connection);
+                    ans.Add(ConstructGetConectionSerFilt(reader));
                 }
             }
             finally
@@ -275,7 +269,6 @@ namespace Renlaza.DBSynchronization.Data.Access
             // entry carries its id as text.
             IDataReader reader = null;
             List<ProjectsConfig> ans = new List<ProjectsConfig>();
-            ProjectsConfig config = new ProjectsConfig();
 
             db.SetParameterValue(command, "i_operation", 'S');
             db.SetParameterValue(command, "i_option", 'E');
@@ -287,8 +280,7 @@ namespace Renlaza.DBSynchronization.Data.Access
 
                 while (reader.Read())
                 {
-                    config = ConstructGetAsProjectsForNewUsers(reader);
-                    ans.Add(config);
+                    ans.Add(ConstructGetAsProjectsForNewUsers(reader));
                 }
             }
             finally
@@ -311,7 +303,6 @@ namespace Renlaza.DBSynchronization.Data.Access
             // Reads the field mappings of one project, with their values, through 'S' / 'F'.
             IDataReader reader = null;
             List<MappingsInfo> ans = new List<MappingsInfo>();
-            MappingsInfo mapping = new MappingsInfo();
 
             db.SetParameterValue(command, "i_operation", 'S');
             db.SetParameterValue(command, "i_option", 'F');
@@ -322,8 +313,7 @@ namespace Renlaza.DBSynchronization.Data.Access
 
                 while (reader.Read())
                 {
-                    mapping = ConstructGetMappings(reader);
-                    ans.Add(mapping);
+                    ans.Add(ConstructGetMappings(reader));
                 }
             }
             finally
@@ -345,7 +335,6 @@ namespace Renlaza.DBSynchronization.Data.Access
             // io_id_project is not set here, so it still holds the value from the last call on
             // this instance.
             List<MappingsInfo> ans = new List<MappingsInfo>();
-            MappingsInfo mapping = new MappingsInfo();
 
             IDataReader reader = null;
 
@@ -358,8 +347,7 @@ namespace Renlaza.DBSynchronization.Data.Access
 
                 while (reader.Read())
                 {
-                    mapping = ConstructGetInfoMappings(reader);
-                    ans.Add(mapping);
+                    ans.Add(ConstructGetInfoMappings(reader));
                 }
             }
             finally
@@ -382,7 +370,6 @@ namespace Renlaza.DBSynchronization.Data.Access
 
             // Reads every available authentication entry through 'S' / 'H'.
             List<InfoAuthentication> ans = new List<InfoAuthentication>();
-            InfoAuthentication info = new InfoAuthentication();
 
             IDataReader reader = null;
 
@@ -395,8 +382,7 @@ namespace Renlaza.DBSynchronization.Data.Access
 
                 while (reader.Read())
                 {
-                    info = ConstructGetInfoAuthentication(reader);
-                    ans.Add(info);
+                    ans.Add(ConstructGetInfoAuthentication(reader));
                 }
             }
             finally
@@ -899,7 +885,7 @@ namespace Renlaza.DBSynchronization.Data.Access
                         case "ENABLE":
                             // ENABLE is a text column, unlike the other flags. It is true only for
                             // "1" once the surrounding spaces are removed.
-                            obj.Enable = reader.GetString(i).ToString().Trim() == "1" ? true : false;
+                            obj.Enable = reader.GetString(i).Trim() == "1" ? true : false;
                             break;
                         case "PROFILE_ID":
                             obj.ProfileId = reader.GetInt32(i);
