@@ -359,7 +359,7 @@ namespace Renlaza.DBSynchronization.Data.Access
         /// Updates the query params.
         /// </summary>
         /// <param name="query">The query.</param>
-        public bool UpdateQueryParamsc(QueryParams query)
+        public bool UpdateQueryParams(QueryParams query)
         {
             IDataReader reader = null;
             bool successed = false;
